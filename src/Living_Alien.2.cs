@@ -243,6 +243,17 @@ namespace Alien_apps
             return null;
         }
         /// <summary>
+        /// Shows the file in the picture box, or no image when it cannot be read. The file is read
+        /// at once: under Mono, setting ImageLocation starts a download that throws when the same
+        /// box is set again before it ends, as the constructor does when it loads skin 0 and then
+        /// skin 1.
+        /// </summary>
+        private void MostraImmagine(PictureBox pb, string sPath)
+        {
+            byte[] dati = ConvertiInByte(sPath);
+            pb.Image = (dati != null) ? Image.FromStream(new MemoryStream(dati)) : null;
+        }
+        /// <summary>
         /// Called by ClearSkin_S and ClearSkin_G after they drop the images, so the flags stay in
         /// step with the null byte fields.
         /// </summary>
@@ -277,10 +288,10 @@ namespace Alien_apps
             // and Skins\Skin2\2_b0.gif.
             selectedPath = "Skins\\Skin" + skin.ToString();
 
-            // The picture box loads the file from its path by itself, and the byte copy is read
+            // The picture box shows the file through MostraImmagine, and the byte copy is read
             // separately with ConvertiInByte. What is shown and what is sent therefore come from
             // the same file, but in two separate reads.
-            pbB0.ImageLocation = selectedPath + "\\" + skin.ToString() + "_b0.jpg";
+            MostraImmagine(pbB0, selectedPath + "\\" + skin.ToString() + "_b0.jpg");
             pbB0.Refresh();
             imgSelect0 = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b0.jpg");
             // A missing GIF leaves imgSelect0_GIF null without any message, because ConvertiInByte
@@ -288,44 +299,44 @@ namespace Alien_apps
             imgSelect0_GIF = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b0.gif");
 
 
-            pbB1.ImageLocation = selectedPath + "\\" + skin.ToString() + "_b1.jpg";
+            MostraImmagine(pbB1, selectedPath + "\\" + skin.ToString() + "_b1.jpg");
             pbB1.Refresh();
             imgSelect1 = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b1.jpg");
             imgSelect1_GIF = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b1.gif");
 
-            pbB2.ImageLocation = selectedPath + "\\" + skin.ToString() + "_b2.jpg";
+            MostraImmagine(pbB2, selectedPath + "\\" + skin.ToString() + "_b2.jpg");
             pbB2.Refresh();
             imgSelect2 = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b2.jpg");
             imgSelect2_GIF = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b2.gif");
 
-            pbB3.ImageLocation = selectedPath + "\\" + skin.ToString() + "_b3.jpg";
+            MostraImmagine(pbB3, selectedPath + "\\" + skin.ToString() + "_b3.jpg");
             pbB3.Refresh();
             imgSelect3 = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b3.jpg");
             imgSelect3_GIF = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b3.gif");
 
-            pbB4.ImageLocation = selectedPath + "\\" + skin.ToString() + "_b4.jpg";
+            MostraImmagine(pbB4, selectedPath + "\\" + skin.ToString() + "_b4.jpg");
             pbB4.Refresh();
             imgSelect4 = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b4.jpg");
             imgSelect4_GIF = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b4.gif");
 
-            pbB5.ImageLocation = selectedPath + "\\" + skin.ToString() + "_b5.jpg";
+            MostraImmagine(pbB5, selectedPath + "\\" + skin.ToString() + "_b5.jpg");
             pbB5.Refresh();
             imgSelect5 = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b5.jpg");
             imgSelect5_GIF = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b5.gif");
 
-            pbB6.ImageLocation = selectedPath + "\\" + skin.ToString() + "_b6.jpg";
+            MostraImmagine(pbB6, selectedPath + "\\" + skin.ToString() + "_b6.jpg");
             pbB6.Refresh();
             imgSelect6 = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b6.jpg");
             imgSelect6_GIF = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b6.gif");
 
-            pbB7.ImageLocation = selectedPath + "\\" + skin.ToString() + "_b7.jpg";
+            MostraImmagine(pbB7, selectedPath + "\\" + skin.ToString() + "_b7.jpg");
             pbB7.Refresh();
             imgSelect7 = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b7.jpg");
             imgSelect7_GIF = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b7.gif");
 
             // The background uses two different suffixes, _dk for the JPG and _in for the GIF,
             // unlike the keys, whose JPG and GIF share the _bN suffix.
-            pbSfondo.ImageLocation = selectedPath + "\\" + skin.ToString() + "_dk.jpg";
+            MostraImmagine(pbSfondo, selectedPath + "\\" + skin.ToString() + "_dk.jpg");
             pbSfondo.Refresh();
             // imgSelect8 holds the background. Sections are numbered 0 to 7 for the keys and 8 for
             // the background, the same numbering as the contexts in CodificaComando and
@@ -350,48 +361,48 @@ namespace Alien_apps
             // For skin 3 this gives Skins\Skin3_G, and key 0 is read from Skins\Skin3_G\3_b0.jpg.
             selectedPath = "Skins\\Skin" + skin.ToString() + "_G";
 
-            pbB0_G.ImageLocation = selectedPath + "\\" + skin.ToString() + "_b0.jpg";
+            MostraImmagine(pbB0_G, selectedPath + "\\" + skin.ToString() + "_b0.jpg");
             pbB0_G.Refresh();
             imgSelect0 = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b0.jpg");
             imgSelect0_GIF = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b0.gif");
 
-            pbB1_G.ImageLocation = selectedPath + "\\" + skin.ToString() + "_b1.jpg";
+            MostraImmagine(pbB1_G, selectedPath + "\\" + skin.ToString() + "_b1.jpg");
             pbB1_G.Refresh();
             imgSelect1 = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b1.jpg");
             imgSelect1_GIF = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b1.gif");
 
-            pbB2_G.ImageLocation = selectedPath + "\\" + skin.ToString() + "_b2.jpg";
+            MostraImmagine(pbB2_G, selectedPath + "\\" + skin.ToString() + "_b2.jpg");
             pbB2_G.Refresh();
             imgSelect2 = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b2.jpg");
             imgSelect2_GIF = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b2.gif");
 
-            pbB3_G.ImageLocation = selectedPath + "\\" + skin.ToString() + "_b3.jpg";
+            MostraImmagine(pbB3_G, selectedPath + "\\" + skin.ToString() + "_b3.jpg");
             pbB3_G.Refresh();
             imgSelect3 = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b3.jpg");
             imgSelect3_GIF = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b3.gif");
 
-            pbB4_G.ImageLocation = selectedPath + "\\" + skin.ToString() + "_b4.jpg";
+            MostraImmagine(pbB4_G, selectedPath + "\\" + skin.ToString() + "_b4.jpg");
             pbB4_G.Refresh();
             imgSelect4 = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b4.jpg");
             imgSelect4_GIF = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b4.gif");
 
-            pbB5_G.ImageLocation = selectedPath + "\\" + skin.ToString() + "_b5.jpg";
+            MostraImmagine(pbB5_G, selectedPath + "\\" + skin.ToString() + "_b5.jpg");
             pbB5_G.Refresh();
             imgSelect5 = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b5.jpg");
             imgSelect5_GIF = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b5.gif");
 
-            pbB6_G.ImageLocation = selectedPath + "\\" + skin.ToString() + "_b6.jpg";
+            MostraImmagine(pbB6_G, selectedPath + "\\" + skin.ToString() + "_b6.jpg");
             pbB6_G.Refresh();
             imgSelect6 = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b6.jpg");
             imgSelect6_GIF = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b6.gif");
 
-            pbB7_G.ImageLocation = selectedPath + "\\" + skin.ToString() + "_b7.jpg";
+            MostraImmagine(pbB7_G, selectedPath + "\\" + skin.ToString() + "_b7.jpg");
             pbB7_G.Refresh();
             imgSelect7 = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b7.jpg");
             imgSelect7_GIF = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_b7.gif");
 
             // As in the S loader, the background JPG ends in _dk and its GIF in _in.
-            pbSfondo_G.ImageLocation = selectedPath + "\\" + skin.ToString() + "_dk.jpg";
+            MostraImmagine(pbSfondo_G, selectedPath + "\\" + skin.ToString() + "_dk.jpg");
             pbSfondo_G.Refresh();
             imgSelect8 = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_dk.jpg");
             imgSelect8_GIF = ConvertiInByte(selectedPath + "\\" + skin.ToString() + "_in.gif");
@@ -836,13 +847,13 @@ namespace Alien_apps
                     switch (Skin)
                     {
                         case 1:
-                            iCmd = USBCOM_WRITE_GIF_TALMENEX_SKIN_0;
+                            iCmd = USBCOM_WRITE_GIF_INIM_SKIN_0;
                             break;
                         case 2:
-                            iCmd = USBCOM_WRITE_GIF_TALMENEX_SKIN_1;
+                            iCmd = USBCOM_WRITE_GIF_INIM_SKIN_1;
                             break;
                         case 3:
-                            iCmd = USBCOM_WRITE_GIF_TALMENEX_SKIN_2;
+                            iCmd = USBCOM_WRITE_GIF_INIM_SKIN_2;
                             break;
                     }
                     break;

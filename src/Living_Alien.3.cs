@@ -345,17 +345,17 @@ namespace Alien_apps
                     case 1: data = File.ReadAllBytes("Skins\\Skin1\\1_sd.gif");
                         data2 = File.ReadAllBytes("Skins\\Skin1\\1_in.gif");                        
                         iSkinItem = (int)USBCOM_WRITE_GIF_SDCARD_SKIN_0;
-                        iSkinItemGif = (int)USBCOM_WRITE_GIF_TALMENEX_SKIN_0;
+                        iSkinItemGif = (int)USBCOM_WRITE_GIF_INIM_SKIN_0;
                         break;
                     case 2: data = File.ReadAllBytes("Skins\\Skin2\\2_sd.gif");
                         data2 = File.ReadAllBytes("Skins\\Skin2\\2_in.gif");
                         iSkinItem = (int)USBCOM_WRITE_GIF_SDCARD_SKIN_1;
-                        iSkinItemGif = (int)USBCOM_WRITE_GIF_TALMENEX_SKIN_1;
+                        iSkinItemGif = (int)USBCOM_WRITE_GIF_INIM_SKIN_1;
                         break;
                     case 3: data = File.ReadAllBytes("Skins\\Skin3\\3_sd.gif");
                         data2 = File.ReadAllBytes("Skins\\Skin3\\3_in.gif");
                         iSkinItem = (int)USBCOM_WRITE_GIF_SDCARD_SKIN_2;
-                        iSkinItemGif = (int)USBCOM_WRITE_GIF_TALMENEX_SKIN_2;
+                        iSkinItemGif = (int)USBCOM_WRITE_GIF_INIM_SKIN_2;
                         break;
                 }
                 // When both GIFs are sent, retTot ends up holding only the second send's result.
@@ -444,19 +444,19 @@ namespace Alien_apps
                         data = File.ReadAllBytes("Skins\\Skin1_G\\1_sd.gif");
                         data2 = File.ReadAllBytes("Skins\\Skin1_G\\1_in.gif");
                         iSkinItem = (int)USBCOM_WRITE_GIF_SDCARD_SKIN_0;
-                        iSkinItemGif = (int)USBCOM_WRITE_GIF_TALMENEX_SKIN_0;
+                        iSkinItemGif = (int)USBCOM_WRITE_GIF_INIM_SKIN_0;
                         break;
                     case 2:
                         data = File.ReadAllBytes("Skins\\Skin2_G\\2_sd.gif");
                         data2 = File.ReadAllBytes("Skins\\Skin2_G\\2_in.gif");
                         iSkinItem = (int)USBCOM_WRITE_GIF_SDCARD_SKIN_1;
-                        iSkinItemGif = (int)USBCOM_WRITE_GIF_TALMENEX_SKIN_1;
+                        iSkinItemGif = (int)USBCOM_WRITE_GIF_INIM_SKIN_1;
                         break;
                     case 3:
                         data = File.ReadAllBytes("Skins\\Skin3_G\\3_sd.gif");
                         data2 = File.ReadAllBytes("Skins\\Skin3_G\\3_in.gif");
                         iSkinItem = (int)USBCOM_WRITE_GIF_SDCARD_SKIN_2;
-                        iSkinItemGif = (int)USBCOM_WRITE_GIF_TALMENEX_SKIN_2;
+                        iSkinItemGif = (int)USBCOM_WRITE_GIF_INIM_SKIN_2;
                         break;
                 }
                 // As in InviaSkin_S, the returned value reflects only the second GIF send when

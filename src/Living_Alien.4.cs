@@ -18,8 +18,8 @@ namespace Alien_apps
     public partial class Living_Alien : Form
     {
         /// <summary>
-        /// Sends one write command and reports whether the port opened and the exchange ran without
-        /// an exception; the port is opened and closed inside every call, so no connection outlives
+        /// Sends one write command and reports whether the port opened, the exchange ran without
+        /// an exception and the reply passed VerificaRispostaScrittura; the port is opened and closed inside every call, so no connection outlives
         /// it. Len only reaches riempiBufferCMD, while the payload bytes below are fixed per
         /// command and do not change with Len or with any form field. sRet and bRet carry back
         /// whatever VerificaRispostaScrittura fills in.
@@ -145,12 +145,13 @@ namespace Alien_apps
                     // The expected reply length is fixed at 4 for every write command, whatever
                     // Len was.
                     bR = VerificaRispostaScrittura(oClassComUSB, 4, ref sRet, ref bRet);
+                    // A refused or missing reply overrides the success set just before it.
+                    done = true;
                     if (!bR) done = false;
                     // The reference is cleared after closing so the catch block below cannot close
                     // the same port a second time.
                     oClassComUSB.Close();
                     oClassComUSB = null;
-                    done = true;
                 }
                 else
                 {

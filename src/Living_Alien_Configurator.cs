@@ -434,10 +434,10 @@ namespace Alien_apps
         /// Sends imgSelect to the device under command Contesto and returns true only when every
         /// packet was written and the port closed normally. Data at least pktLen long, with
         /// Contesto in the range 0 to USBCOM_WRITE_GIF_ANNULLATO, goes as a chain of packets;
-        /// anything else goes as one packet. bMessage controls the pop-ups and also whether a
+        /// anything else goes as one packet. display_bar controls the pop-ups and also whether a
         /// missing acknowledgement stops the transfer. progressBar1 may be null.
         /// </summary>
-        private bool InviaFile(int Contesto, byte[] imgSelect, ProgressBar progressBar1, bool bMessage)
+        private bool InviaFile(int Contesto, byte[] imgSelect, ProgressBar progressBar1, bool display_bar)
         { 
             bool bRetOk = false;
             bool bFlowOk = false;
@@ -454,7 +454,7 @@ namespace Alien_apps
             
             try
             {
-                // The size-check message is shown even when bMessage is false, and bRetOk stays
+                // The size-check message is shown even when display_bar is false, and bRetOk stays
                 // false.
                 if (VerificaDimensioniFile(Contesto, imgSelect.Length, ref msgVerificaFile))
                 {
@@ -592,11 +592,11 @@ namespace Alien_apps
                                     riempiBufferCRC(ref Buff);
                                     classComUSB.Write(Buff, USB_XOR);
 
-                                    // Only with bMessage true does a missing acknowledgement stop
-                                    // the transfer with a message and return false. With bMessage
+                                    // Only with display_bar true does a missing acknowledgement stop
+                                    // the transfer with a message and return false. With display_bar
                                     // false the result is ignored and the next packet is still
                                     // sent.
-                                    if (!VerificaRisposta(classComUSB) && bMessage)
+                                    if (!VerificaRisposta(classComUSB) && display_bar)
                                     {
                                         MessageBox.Show(sMsgErroreComunicazione);
                                         classComUSB.Close();
@@ -647,7 +647,7 @@ namespace Alien_apps
 
                                 classComUSB.Write(Buff, USB_XOR);
 
-                                if (!VerificaRisposta(classComUSB) && bMessage)
+                                if (!VerificaRisposta(classComUSB) && display_bar)
                                 {
                                     MessageBox.Show(sMsgErroreComunicazione);
                                     classComUSB.Close();
@@ -660,7 +660,7 @@ namespace Alien_apps
                                 System.Threading.Thread.Sleep(USBCOM_WRITE_GIF_NOTA_MUSICALE);
                             }
                             // Reached after every packet was written, whether or not each was
-                            // acknowledged when bMessage is false.
+                            // acknowledged when display_bar is false.
                             classComUSB.Close();
                             classComUSB = null;
                             bRetOk = true;
@@ -668,7 +668,7 @@ namespace Alien_apps
                         else
                         {
                             // Open failed: nothing was sent and the port object is not closed.
-                            if (bMessage) MessageBox.Show(sMsgErroreApPortaSerile);
+                            if (display_bar) MessageBox.Show(sMsgErroreApPortaSerile);
                             bRetOk = false;
                         }
                     }
@@ -687,7 +687,7 @@ namespace Alien_apps
             {
                 // Any exception from writing, reading or the progress bar ends the transfer; the
                 // port is closed and the bar hidden only if a port object exists.
-                if (bMessage) MessageBox.Show(ex.Message);
+                if (display_bar) MessageBox.Show(ex.Message);
                 bRetOk = false;
                 if (classComUSB != null)
                 {
@@ -1228,7 +1228,7 @@ namespace Alien_apps
    
                 // The reset is sent as a zero-filled buffer of pktLen bytes;
                 // VerificaDimensioniFile lets USBCOM_RESET_ALIEN through without a size check, and
-                // bMessage false hides any error.
+                // display_bar false hides any error.
                 InviaFile(USBCOM_RESET_ALIEN, Buff, progressBar1, false); 
         }
 
