@@ -179,14 +179,16 @@ class Tastiera
 	// Il testo di versione nelle posizioni in cui Read_Alien_brand cerca marchio, modello e cifre.
 	static void Versione(byte[] r)
 	{
+		// Un modello diverso da S e G finisce tale e quale nel segno del modello: una tastiera
+		// che il programma non sa riconoscere.
 		string v = versione.Replace(".", "");
-		bool g = modello == "G";
+		string segno = (modello == "G") ? "7" : (modello == "S") ? " " : modello;
 		string testo;
 		int cifre;
 		if (maschera == 150) { testo = "PROGRESS"; cifre = 11; }
-		else if (maschera == 90) { testo = "Q_Touch " + (g ? "7" : " "); cifre = 12; }
-		else if (maschera == 137) { testo = "ProTouch " + (g ? "7" : " "); cifre = 13; }
-		else { testo = "Alien " + (g ? "G" : "S"); cifre = 10; }
+		else if (maschera == 90) { testo = "Q_Touch " + segno; cifre = 12; }
+		else if (maschera == 137) { testo = "ProTouch " + segno; cifre = 13; }
+		else { testo = "Alien " + modello; cifre = 10; }
 		byte[] t = Encoding.ASCII.GetBytes(testo.PadRight(cifre) + v[0] + "." + v[1] + v[2]);
 		Array.Copy(t, r, Math.Min(t.Length, r.Length));
 	}

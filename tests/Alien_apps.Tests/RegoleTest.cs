@@ -1,0 +1,163 @@
+/*
+ * Le regole su cui poggiano i lavori: il riconoscimento della tastiera nell'aggiornamento, la
+ * suddivisione dei trasferimenti in pacchetti e i controlli d'ingresso della console di servizio.
+ */
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Alien_apps.Tests
+{
+	public class RegoleTest
+	{
+		static readonly int[] NuoviFile = { 93, 94, 95, 96, 97, 98, 99, 100, 101, 102 };
+
+		// Ogni maschera porta al suo marchio e modello (si vede dalle immagini inviate); la
+		// versione 2.00 prende l'updater delete_all, una versione sotto 2.00 aggiunge il comando di
+		// memoria.
+		[Theory]
+		[InlineData(1, "G", "1.99", 90, 1110, 2110, true)]
+		[InlineData(2, "S", "5.12", 150, 1600, 2600, false)]
+		[InlineData(5, "G", "2.00", 165, 1030, 2410, false)]
+		[InlineData(6, "S", "5.12", 137, 1500, 2500, false)]
+		public void Aggiornamento_RiconosceMarchioModelloEVersione(int marchio, string modello, string versione, int maschera, int updater, int firmware, bool memoria)
+		{
+			Banco.Su(b =>
+			{
+				b.Tastiera(marchio, modello, versione);
+				b.Porta();
+				b.Scegli("comboBox5", marchio);
+				b.Click("btnAggiornaFirmware");
+				var ricevuti = b.Ricevuti();
+				int[] attesi = new[] { 65530, 0, 1, 65530, 92, 65529 }.Concat(memoria ? new[] { 0x8404 } : new int[0]).Concat(NuoviFile).ToArray();
+				Assert.Equal(attesi, ricevuti.Select(r => r[0]));
+				Assert.All(ricevuti, r => Assert.Equal(maschera, r[2]));
+				Assert.Equal(updater, b.Dati(0).Length);
+				Assert.Equal(firmware, b.Dati(1).Length);
+				Assert.Equal(new[] { "AGGIORNAMENTO COMPLETATO CON SUCCESSO!" }, b.Messaggi);
+			});
+		}
+
+		// Marchio 0 riconosciuto (stessa maschera del 4) ma il 4 scelto.
+		[Fact]
+		public void Aggiornamento_TastieraDiAltroMarchio_RifiutataColSuoMessaggio()
+		{
+			Banco.Su(b =>
+			{
+				b.Tastiera(0, "S");
+				b.Porta();
+				b.Scegli("comboBox5", 4);
+				b.Click("btnAggiornaFirmware");
+				Assert.Equal(new[] { "ATTENZIONE! Marchio di tastiera non congruente. Impossibile aggiornare." }, b.Messaggi);
+				Assert.Equal(new[] { 65530 }, b.Comandi());
+			});
+		}
+
+		[Fact]
+		public void Aggiornamento_TastieraNonRiconosciuta_SceltaManuale_IlClicSuccessivoAggiornaIlModelloScelto()
+		{
+			Banco.Su(b =>
+			{
+				b.Tastiera(0, "X");
+				b.Porta();
+				b.Click("btnAggiornaFirmware");
+				Assert.StartsWith("ATTENZIONE! Non è possibile determinare", b.Messaggi.Single());
+				Assert.True(b.C<ComboBox>("comboBox1").Visible && b.C<Label>("lblModello").Visible);
+				b.Scegli("comboBox1", 1);
+				b.Click("btnAggiornaFirmware");
+				Assert.Equal(new[] { 65530, 0, 1, 65530, 92, 65529, 0x8404 }.Concat(NuoviFile), b.Comandi());
+				Assert.Equal(1010, b.Dati(0).Length);
+				Assert.Equal(2010, b.Dati(1).Length);
+				Assert.Equal("AGGIORNAMENTO COMPLETATO CON SUCCESSO!", b.Messaggi.Last());
+				Assert.False(b.C<ComboBox>("comboBox1").Visible);
+			});
+		}
+
+		// Un file che finisce esattamente sul confine di un pacchetto (996 + 4 = 2 x 500) e uno
+		// di un byte oltre arrivano interi.
+		[Fact]
+		public void Trasferimento_FineSulConfineEUnByteOltre_ArrivanoInteri()
+		{
+			Banco.Su(b =>
+			{
+				b.Tastiera();
+				b.Porta();
+				foreach (int lunghezza in new[] { 996, 997 })
+				{
+					byte[] dati = Enumerable.Range(0, lunghezza).Select(i => (byte)(i * 7)).ToArray();
+					b.FileDaScegliere = Path.Combine(Banco.Cartella, "logo" + lunghezza);
+					File.WriteAllBytes(b.FileDaScegliere, dati);
+					b.Click("button4");
+					b.Ricevuti();
+					Assert.Equal(dati, b.Dati(19));
+				}
+			});
+		}
+
+		[Fact]
+		public void Trasferimento_FileOltreIlLimite_RifiutatoPrimaDiInviare_EPortaNonApribile()
+		{
+			Banco.Su(b =>
+			{
+				b.Tastiera();
+				b.Porta();
+				b.FileDaScegliere = Path.Combine(Banco.Cartella, "logo20477");
+				File.WriteAllBytes(b.FileDaScegliere, new byte[20477]);
+				b.Click("button4");
+				Assert.Equal(new[] { "Il file è troppo grande" }, b.Messaggi);
+
+				// Un'immagine che ricodificata supera i 15000 byte di un tasto.
+				b.FileDaScegliere = Path.Combine("Skins", "Skin1", "1_dk.jpg");
+				using (var grande = new System.Drawing.Bitmap(400, 400))
+				{
+					for (int i = 0; i < 400 * 400; i++) grande.SetPixel(i % 400, i / 400, System.Drawing.Color.FromArgb((i * 7919) & 255, (i * 131) & 255, i & 255));
+					b.FileDaScegliere = Path.Combine(Banco.Cartella, "grande.jpg");
+					grande.Save(b.FileDaScegliere, System.Drawing.Imaging.ImageFormat.Jpeg);
+				}
+				b.DoppioClick("pbB0");
+				Assert.StartsWith("_La dimensione del file supera", b.Messaggi.Last());
+				Assert.Empty(b.Comandi());
+
+				b.FermaTastiera();
+				b.FileDaScegliere = Path.Combine("Icons", "caldaia.gif");
+				b.Click("button4");
+				Assert.Equal("Impossibile aprire la porta seriale. Verificare che sia selezionata correttamente.", b.Messaggi.Last());
+			});
+		}
+
+		[Fact]
+		public void ConsoleServizio_FiltriDeiTasti()
+		{
+			Banco.Su(b =>
+			{
+				Assert.False(b.Tasto("txtAddress", 'x') || b.Tasto("txtAddress", 'F') || b.Tasto("txtAddress", '0') || b.Tasto("txtAddress", '\b'));
+				Assert.True(b.Tasto("txtAddress", 'g') && b.Tasto("txtAddress", '-'));
+				Assert.False(b.Tasto("txtByteLen", '5') || b.Tasto("txtAllineamento", '9'));
+				Assert.True(b.Tasto("txtByteLen", 'a') && b.Tasto("txtAllineamento", 'x'));
+			}, completa: true);
+		}
+
+		[Fact]
+		public void ConsoleServizio_CampiVuotiAZero_LunghezzaTagliataA500_LetturaFallitaColMessaggio()
+		{
+			Banco.Su(b =>
+			{
+				b.Tastiera();
+				b.Porta("cbPorte1");
+				b.Scegli("cbComandi", 1);
+				b.Click("button3");
+				Assert.Equal("0", b.C<TextBox>("txtAddress").Text);
+				Assert.Equal("0", b.C<TextBox>("txtByteLen").Text);
+				b.C<TextBox>("txtByteLen").Text = "600";
+				b.Click("button3");
+				Assert.Equal("500", b.C<TextBox>("txtByteLen").Text);
+				Assert.Equal(500 * 3, b.C<TextBox>("txtRes").Text.Replace("\r", "").Replace("\n", "").Length);
+				Assert.Empty(b.Messaggi);
+				b.Scegli("comboBox4", 6);
+				b.Click("button3");
+				Assert.Equal(new[] { "Errore di lettura. Verificare i parametri e la porta seriale selezionata." }, b.Messaggi);
+			}, completa: true);
+		}
+	}
+}
