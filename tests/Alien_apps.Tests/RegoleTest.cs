@@ -108,7 +108,6 @@ namespace Alien_apps.Tests
 				Assert.Equal(new[] { "Il file è troppo grande" }, b.Messaggi);
 
 				// Un'immagine che ricodificata supera i 15000 byte di un tasto.
-				b.FileDaScegliere = Path.Combine("Skins", "Skin1", "1_dk.jpg");
 				using (var grande = new System.Drawing.Bitmap(400, 400))
 				{
 					for (int i = 0; i < 400 * 400; i++) grande.SetPixel(i % 400, i / 400, System.Drawing.Color.FromArgb((i * 7919) & 255, (i * 131) & 255, i & 255));
