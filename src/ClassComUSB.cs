@@ -10,12 +10,11 @@ namespace Alien_apps
 {
 	public class ClassComUSB
 	{
-		private string prefisso;
 		private SerialPort porta = null;
 
+		// Il codice passa il prefisso delle porte ("COM"); la porta vera arriva con Open.
 		public ClassComUSB(string _prefisso)
 		{
-			prefisso = _prefisso;
 		}
 
 		/// <summary>
