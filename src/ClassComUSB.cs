@@ -1,7 +1,7 @@
 /*
- * Collegamento seriale con la tastiera sulla porta virtuale USB. Ogni pacchetto viaggia con tutti
- * i byte in XOR con la maschera del marchio (USB_XOR), la stessa nei due sensi: Write la applica a
- * quanto invia, Read la toglie da quanto riceve.
+ * Serial link with the keypad over the USB virtual port. Every packet travels with all of its
+ * bytes XORed with the brand's mask (USB_XOR), the same in both directions: Write applies it to
+ * what it sends, Read removes it from what it receives.
  */
 using System;
 using System.IO.Ports;
@@ -12,13 +12,13 @@ namespace Alien_apps
 	{
 		private SerialPort porta = null;
 
-		// Il codice passa il prefisso delle porte ("COM"); la porta vera arriva con Open.
+		// The code passes the port prefix ("COM"); the actual port arrives with Open.
 		public ClassComUSB(string _prefisso)
 		{
 		}
 
 		/// <summary>
-		/// Apre la porta indicata, per esempio "COM7"; false quando non si può aprire.
+		/// Opens the named port, for example "COM7"; false when it cannot be opened.
 		/// </summary>
 		public bool Open(string port)
 		{
@@ -37,7 +37,7 @@ namespace Alien_apps
 		}
 
 		/// <summary>
-		/// Invia tutto il pacchetto, ogni byte in XOR con xor.
+		/// Sends the whole packet, every byte XORed with xor.
 		/// </summary>
 		public void Write(byte[] buffer, byte xor)
 		{
@@ -48,8 +48,8 @@ namespace Alien_apps
 		}
 
 		/// <summary>
-		/// Attende fino a timeoutMs millisecondi len byte, li decodifica in buffer e ne mette il
-		/// numero in read; true solo quando sono arrivati tutti.
+		/// Waits up to timeoutMs milliseconds for len bytes, decodes them into buffer and puts their
+		/// count in read; true only when all of them have arrived.
 		/// </summary>
 		public bool Read(int timeoutMs, int len, ref byte[] buffer, ref int read, byte xor)
 		{

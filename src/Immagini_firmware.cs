@@ -1,9 +1,9 @@
 /*
- * Immagini cifrate di firmware e updater, una classe per immagine con un solo campo byte[].
- * SEGNAPOSTO: le immagini vere sono del produttore e non sono distribuite con il sorgente. Ogni
- * campo e' un blocco di byte a zero, senza testo, di lunghezza propria (cosi' un trasferimento
- * mostra quale immagine e' partita), entro i limiti di VerificaDimensioniFile (updater 65532,
- * firmware 524288) e oltre i 512 byte, cosi' che viaggi in piu' pacchetti.
+ * Encrypted firmware and updater images, one class per image with a single byte[] field.
+ * PLACEHOLDER: the real images belong to the manufacturer and are not distributed with the
+ * source. Every field is a block of zero bytes, with no text, of a length of its own (so a
+ * transfer shows which image went out), within the limits of VerificaDimensioniFile (updater
+ * 65532, firmware 524288) and over 512 bytes, so that it travels in several packets.
  */
 namespace Alien_apps
 {

@@ -19,7 +19,8 @@ namespace Alien_apps
     {
         /// <summary>
         /// Sends one write command and reports whether the port opened, the exchange ran without
-        /// an exception and the reply passed VerificaRispostaScrittura; the port is opened and closed inside every call, so no connection outlives
+        /// an exception and the reply passed VerificaRispostaScrittura; the port is opened and
+        /// closed inside every call, so no connection outlives
         /// it. Len only reaches riempiBufferCMD, while the payload bytes below are fixed per
         /// command and do not change with Len or with any form field. sRet and bRet carry back
         /// whatever VerificaRispostaScrittura fills in.

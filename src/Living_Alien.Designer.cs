@@ -1,7 +1,7 @@
 /*
- * Costruzione dei controlli della finestra, nello stile del designer di Windows Forms: ogni
- * controllo dichiarato in Living_Alien.cs viene creato, posizionato, aggiunto al suo contenitore
- * e collegato ai suoi gestori di evento.
+ * Builds the window's controls, in the style of the Windows Forms designer: every control
+ * declared in Living_Alien.cs is created, placed, added to its container and wired to its event
+ * handlers.
  */
 namespace Alien_apps
 {

@@ -1,6 +1,6 @@
 /*
- * Avvio del programma: apre la finestra di servizio della tastiera nella lingua indicata dal primo
- * argomento della riga di comando ("ITA" o "ENG"), in italiano quando non ne viene dato nessuno.
+ * Starts the program: opens the keypad service window in the language named by the first
+ * command-line argument ("ITA" or "ENG"), in Italian when none is given.
  */
 using System;
 using System.Windows.Forms;
@@ -12,7 +12,7 @@ namespace Alien_apps
 		[STAThread]
 		static void Main(string[] args)
 		{
-			// Il costruttore riceve la lingua prima di costruire i controlli.
+			// The constructor receives the language before it builds the controls.
 			string lingua = (args.Length > 0) ? args[0] : "ITA";
 			Application.EnableVisualStyles();
 			Application.Run(new Living_Alien(lingua));

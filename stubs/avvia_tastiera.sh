@@ -1,12 +1,12 @@
 #!/usr/bin/env bash
-# STAND-IN della tastiera: avvia la tastiera simulata collegata al programma da una coppia di
-# pseudo-terminali (socat). Il lato del programma è COM7 nella sua cartella di lavoro e
-# /dev/ttyUSB7; la libreria pty_modem va caricata nel programma con LD_PRELOAD.
+# STAND-IN for the keypad: starts the simulated keypad, joined to the program by a pair of
+# pseudo-terminals (socat). The program's side is COM7 in its working folder and /dev/ttyUSB7;
+# the pty_modem library has to be loaded into the program with LD_PRELOAD.
 #
-# Uso: stubs/avvia_tastiera.sh CARTELLA_PROGRAMMA [MARCHIO 0-6] [MODELLO S|G] [VERSIONE] [MARCHIO_DOPO] [-- COMANDO...]
-# Con un COMANDO lo esegue nella cartella del programma e ferma la tastiera quando finisce;
-# senza, la tastiera resta attiva finché lo standard input non si chiude (Invio o Ctrl-D).
-# Quanto riceve la tastiera va in CARTELLA_PROGRAMMA/tastiera (o in $TASTIERA_USCITA).
+# Usage: stubs/avvia_tastiera.sh PROGRAM_FOLDER [BRAND 0-6] [MODEL S|G] [VERSION] [BRAND_AFTER] [-- COMMAND...]
+# With a COMMAND it runs it in the program's folder and stops the keypad when it ends; without
+# one, the keypad stays up until standard input closes (Enter or Ctrl-D).
+# What the keypad receives goes into PROGRAM_FOLDER/tastiera (or into $TASTIERA_USCITA).
 set -eu
 qui=$(cd "$(dirname "$0")" && pwd)
 dir=$(cd "$1" && pwd); shift
@@ -17,7 +17,7 @@ marchio=${impostazioni[0]:-0}; modello=${impostazioni[1]:-S}; versione=${imposta
 dopo=${impostazioni[3]:-$marchio}
 uscita=${TASTIERA_USCITA:-$dir/tastiera}
 
-# Costruisce la libreria e la tastiera quando mancano o sono più vecchie dei sorgenti.
+# Builds the library and the keypad when they are missing or older than their sources.
 mkdir -p "$qui/bin"
 if [ ! -f "$qui/bin/libpty_modem.so" ] || [ "$qui/pty_modem.c" -nt "$qui/bin/libpty_modem.so" ]; then
 	gcc -shared -fPIC -o "$qui/bin/libpty_modem.so" "$qui/pty_modem.c" -ldl

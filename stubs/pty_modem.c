@@ -1,9 +1,9 @@
 /*
- * STAND-IN, parte del cavo USB della tastiera simulata: libreria da caricare con LD_PRELOAD nel
- * programma (e nell'host dei test). Mono apre la porta seriale impostando DTR/RTS con le ioctl
- * delle linee modem, che una pseudo-terminale rifiuta con ENOTTY. Qui TIOCMGET, TIOCMSET,
- * TIOCMBIS e TIOCMBIC riescono su una pty (TIOCMGET riporta nessuna linea attiva); ogni altra
- * chiamata passa invariata.
+ * STAND-IN, part of the simulated keypad's USB cable: a library to load with LD_PRELOAD into the
+ * program (and into the test host). Mono opens the serial port by setting DTR/RTS with the modem
+ * line ioctls, which a pseudo-terminal refuses with ENOTTY. Here TIOCMGET, TIOCMSET, TIOCMBIS and
+ * TIOCMBIC succeed on a pty (TIOCMGET reports no active line); every other call passes through
+ * unchanged.
  */
 #define _GNU_SOURCE
 #include <dlfcn.h>

@@ -1,11 +1,11 @@
 /*
- * STAND-IN della tastiera touch: un dispositivo semplice che risponde al protocollo seriale del
- * programma su una pseudo-terminale, così che il codice del programma giri da capo a fondo su una
- * macchina senza tastiera. Non fa parte del programma, che lo raggiunge solo tramite ClassComUSB.
+ * STAND-IN for the touch keypad: a plain device that answers the program's serial protocol on a
+ * pseudo-terminal, so that the program's code runs from end to end on a machine with no keypad.
+ * It is not part of the program, which reaches it only through ClassComUSB.
  *
- * Uso: Tastiera.exe PTY CARTELLA_USCITA MARCHIO(0-6) MODELLO(S|G) VERSIONE(es. 5.12) [MARCHIO_DOPO]
- * Ogni trasferimento finito è salvato in CARTELLA_USCITA come <comando>.bin e scritto in
- * log.txt come "<comando> <lunghezza> <maschera>", nell'ordine di arrivo.
+ * Usage: Tastiera.exe PTY OUTPUT_FOLDER BRAND(0-6) MODEL(S|G) VERSION(e.g. 5.12) [BRAND_AFTER]
+ * Every finished transfer is saved in OUTPUT_FOLDER as <command>.bin and written to log.txt as
+ * "<command> <length> <mask>", in order of arrival.
  */
 using System;
 using System.Collections.Concurrent;
@@ -28,7 +28,7 @@ class Tastiera
 	static byte maschera;
 	static readonly Dictionary<uint, byte> memoria = new Dictionary<uint, byte>();
 
-	// Trasferimento in corso: il primo pacchetto e, se ne seguono, i dati dei successivi.
+	// Transfer in progress: the first packet and, when more follow, the data of the next ones.
 	static byte[] primo = null;
 	static int comandoAperto;
 	static List<byte> datiMulti = null;
@@ -56,8 +56,8 @@ class Tastiera
 		Directory.CreateDirectory(uscita);
 		porta = new FileStream(args[0], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
 
-		// Un thread legge i byte dalla pty; il ciclo principale li raccoglie in pacchetti e, dopo
-		// un secondo senza dati, chiude il trasferimento a pacchetto unico rimasto in sospeso.
+		// A thread reads the bytes from the pty; the main loop gathers them into packets and, after
+		// one second with no data, closes the single-packet transfer still pending.
 		BlockingCollection<byte> coda = new BlockingCollection<byte>();
 		new Thread(() =>
 		{
@@ -95,7 +95,7 @@ class Tastiera
 
 	static void Gestisci(byte[] p)
 	{
-		// Intestazione 0x0080 e somma di controllo calcolata con i byte 8-11 a zero.
+		// Header 0x0080 and checksum computed with bytes 8-11 as zero.
 		uint somma = 0;
 		for (int i = 0; i < pktLen; i++)
 			if (i < 8 || i > 11) somma += p[i];
@@ -152,7 +152,7 @@ class Tastiera
 		}
 	}
 
-	// Un trasferimento senza pacchetti CONTINUE/TERMINATED era a pacchetto unico: 500 byte dal 12.
+	// A transfer with no CONTINUE/TERMINATED packets was a single packet: 500 bytes from byte 12.
 	static void ChiudiSingolo()
 	{
 		if (primo != null && datiMulti == null)
@@ -168,7 +168,7 @@ class Tastiera
 	{
 		File.WriteAllBytes(Path.Combine(uscita, cmd + ".bin"), dati);
 		File.AppendAllText(Path.Combine(uscita, "log.txt"), cmd + " " + dati.Length + " " + maschera + "\n");
-		// Alla fine del firmware la tastiera riparte con il marchio che ha dopo l'aggiornamento.
+		// At the end of the firmware the keypad restarts with the brand it has after the update.
 		if (cmd == 1)
 		{
 			marchio = marchioDopo;
@@ -176,11 +176,11 @@ class Tastiera
 		}
 	}
 
-	// Il testo di versione nelle posizioni in cui Read_Alien_brand cerca marchio, modello e cifre.
+	// The version text, at the positions where Read_Alien_brand looks for brand, model and digits.
 	static void Versione(byte[] r)
 	{
-		// Un modello diverso da S e G finisce tale e quale nel segno del modello: una tastiera
-		// che il programma non sa riconoscere.
+		// A model other than S and G goes as it is into the model mark: a keypad that the program
+		// cannot identify.
 		string v = versione.Replace(".", "");
 		string segno = (modello == "G") ? "7" : (modello == "S") ? " " : modello;
 		string testo;

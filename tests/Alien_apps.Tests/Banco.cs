@@ -1,8 +1,7 @@
 /*
- * Banco di prova: costruisce la finestra con il suo costruttore, avvia la tastiera simulata di
- * stubs/ con le impostazioni del test, alza gli eventi dei controlli (così passa anche il
- * collegamento di InitializeComponent), chiude le finestre modali e legge quanto la tastiera ha
- * ricevuto.
+ * Test bench: builds the window with its constructor, starts the simulated keypad of stubs/ with
+ * the test's settings, raises the controls' events (so the wiring of InitializeComponent is
+ * exercised too), closes the modal windows and reads what the keypad received.
  */
 using System;
 using System.Collections.Generic;
@@ -20,8 +19,8 @@ using Xunit;
 
 namespace Alien_apps.Tests
 {
-	// Edizione completa: il costruttore tiene tutte le pagine e riempie le liste dei marchi
-	// quando versione_sito non vale 1 (lo legge dopo che ImpostaLingua ha dato il titolo).
+	// Full edition: the constructor keeps every page and fills the brand lists when
+	// versione_sito is not 1 (it reads it after ImpostaLingua has set the title).
 	class FinestraCompleta : Living_Alien
 	{
 		public FinestraCompleta(string lingua) : base(lingua) { }
@@ -40,13 +39,13 @@ namespace Alien_apps.Tests
 
 		public Living_Alien Finestra;
 		public List<string> Messaggi = new List<string>();
-		// File da scegliere nel prossimo dialogo di apertura.
+		// File to choose in the next open dialog.
 		public string FileDaScegliere;
 		System.Windows.Forms.Timer modali;
 		int attesaDialogo;
 		Process tastiera;
 
-		// Esegue il corpo del test su un thread di interfaccia tutto suo.
+		// Runs the test's body on a UI thread of its own.
 		public static void Su(Action<Banco> corpo, bool completa = false, string lingua = "ITA")
 		{
 			Exception errore = null;
@@ -74,7 +73,8 @@ namespace Alien_apps.Tests
 			modali.Start();
 		}
 
-		// Legge e chiude i messaggi; nel dialogo dei file scrive FileDaScegliere e preme Apri.
+		// Reads and closes the message boxes; in the file dialog it types FileDaScegliere and
+		// presses Open.
 		void ChiudiModali(object sender, EventArgs e)
 		{
 			foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
@@ -90,12 +90,12 @@ namespace Alien_apps.Tests
 				List<Control> tutti = Discendenti(f).ToList();
 				ComboBox nome = tutti.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
 				Button apri = tutti.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == (FileDaScegliere != null ? "Open" : "Cancel"));
-				// Il dialogo crea in un suo thread le miniature delle immagini della cartella e
-				// chiuderlo prima che finisca lo blocca: si aspetta che resti aperto tre secondi.
+				// The dialog makes the thumbnails of the folder's images in a thread of its own,
+				// and closing it before that ends hangs it: it is left open for three seconds.
 				if (nome == null || apri == null || ++attesaDialogo < 20) continue;
 				attesaDialogo = 0;
 				nome.Text = FileDaScegliere ?? "";
-				// Il clic parte dopo questo Tick: un messaggio aperto dal dialogo non lo blocca.
+				// The click comes after this Tick: a message the dialog opens does not block it.
 				f.BeginInvoke((Action)apri.PerformClick);
 			}
 		}
@@ -129,7 +129,7 @@ namespace Alien_apps.Tests
 		public void Click(string nome) { Alza(nome, "OnClick", EventArgs.Empty); }
 		public void DoppioClick(string nome) { Alza(nome, "OnDoubleClick", EventArgs.Empty); }
 
-		// True quando il filtro del campo scarta il tasto.
+		// True when the field's filter discards the key.
 		public bool Tasto(string nome, char c)
 		{
 			KeyPressEventArgs e = new KeyPressEventArgs(c);
@@ -140,7 +140,7 @@ namespace Alien_apps.Tests
 		public void Scegli(string nome, int indice) { C<ComboBox>(nome).SelectedIndex = indice; }
 		public void Scegli(string nome, string voce) { C<ComboBox>(nome).SelectedItem = voce; }
 
-		// Aggiorna una lista delle porte col suo pulsante e sceglie la tastiera.
+		// Refreshes a port list with its button and chooses the keypad.
 		public void Porta(string lista = "cmbPorte")
 		{
 			Click(lista == "cbPorte" ? "btnRefreshSerialPort" : lista == "cbPorte1" ? "btnRefreshSerialPort1" : "button7");
@@ -162,8 +162,8 @@ namespace Alien_apps.Tests
 			Assert.True(File.Exists(Path.Combine(Uscita, "pronta")), "la tastiera simulata non è partita");
 		}
 
-		// Quanto la tastiera ha ricevuto, una voce (comando, lunghezza, maschera) per trasferimento,
-		// letto quando il registro resta fermo per due secondi.
+		// What the keypad received, one entry (command, length, mask) per transfer, read once the
+		// log has stayed unchanged for two seconds.
 		public List<int[]> Ricevuti()
 		{
 			string log = Path.Combine(Uscita, "log.txt");
@@ -183,8 +183,8 @@ namespace Alien_apps.Tests
 
 		public byte[] Dati(int comando) { return File.ReadAllBytes(Path.Combine(Uscita, comando + ".bin")); }
 
-		// Quanto la tastiera salva di un file: da 512 byte in su arriva intero, più corto viaggia
-		// in un pacchetto unico da 500 byte (il file e poi zeri).
+		// What the keypad saves of a file: from 512 bytes up it arrives whole, a shorter one
+		// travels in a single 500-byte packet (the file, then zeros).
 		public static byte[] ComeRicevuto(byte[] dati)
 		{
 			if (dati.Length >= 512) return dati;

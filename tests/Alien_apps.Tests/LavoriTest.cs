@@ -1,6 +1,6 @@
 /*
- * Un test per ogni lavoro della finestra, attraverso i suoi controlli e contro la tastiera
- * simulata.
+ * One test for each of the window's jobs, through its controls and against the simulated
+ * keypad.
  */
 using System;
 using System.Drawing;
@@ -47,7 +47,7 @@ namespace Alien_apps.Tests
 				}
 				b.Scegli("cbComandi", 5);
 				b.Click("button3");
-				// Il testo di versione "Alien S" in esadecimale, la vista scelta all'avvio.
+				// The version text "Alien S" in hexadecimal, the view chosen at start.
 				Assert.StartsWith("41 6C 69 65 6E 20 53 ", b.C<TextBox>("txtRes").Text);
 			}, completa: true);
 		}
@@ -125,7 +125,7 @@ namespace Alien_apps.Tests
 				var ricevuti = b.Ricevuti();
 				Assert.Equal(new[] { 19, 38, 57, 65529, 59, 62, 65529 }, ricevuti.Select(r => r[0]));
 				Assert.All(ricevuti, r => Assert.Equal(137, r[2]));
-				// "ProTouch" in esadecimale: la lettura è arrivata con la maschera del marchio 6.
+				// "ProTouch" in hexadecimal: the read arrived with brand 6's mask.
 				Assert.StartsWith("50 72 6F 54 6F 75 63 68 ", b.C<TextBox>("txtRes").Text);
 			}, completa: true);
 		}

@@ -1,6 +1,6 @@
 /*
- * Le regole su cui poggiano i lavori: il riconoscimento della tastiera nell'aggiornamento, la
- * suddivisione dei trasferimenti in pacchetti e i controlli d'ingresso della console di servizio.
+ * The rules the jobs rest on: identifying the keypad in the update, splitting transfers into
+ * packets and the input checks of the service console.
  */
 using System.IO;
 using System.Linq;
@@ -13,9 +13,8 @@ namespace Alien_apps.Tests
 	{
 		static readonly int[] NuoviFile = { 93, 94, 95, 96, 97, 98, 99, 100, 101, 102 };
 
-		// Ogni maschera porta al suo marchio e modello (si vede dalle immagini inviate); la
-		// versione 2.00 prende l'updater delete_all, una versione sotto 2.00 aggiunge il comando di
-		// memoria.
+		// Every mask leads to its brand and model (seen from the images sent); version 2.00 takes
+		// the delete_all updater, a version below 2.00 adds the memory command.
 		[Theory]
 		[InlineData(1, "G", "1.99", 90, 1110, 2110, true)]
 		[InlineData(2, "S", "5.12", 150, 1600, 2600, false)]
@@ -39,7 +38,7 @@ namespace Alien_apps.Tests
 			});
 		}
 
-		// Marchio 0 riconosciuto (stessa maschera del 4) ma il 4 scelto.
+		// Brand 0 identified (same mask as 4) but 4 chosen.
 		[Fact]
 		public void Aggiornamento_TastieraDiAltroMarchio_RifiutataColSuoMessaggio()
 		{
@@ -74,8 +73,8 @@ namespace Alien_apps.Tests
 			});
 		}
 
-		// Un file che finisce esattamente sul confine di un pacchetto (996 + 4 = 2 x 500) e uno
-		// di un byte oltre arrivano interi.
+		// A file that ends exactly on a packet boundary (996 + 4 = 2 x 500) and one a byte past
+		// it arrive whole.
 		[Fact]
 		public void Trasferimento_FineSulConfineEUnByteOltre_ArrivanoInteri()
 		{
@@ -107,7 +106,7 @@ namespace Alien_apps.Tests
 				b.Click("button4");
 				Assert.Equal(new[] { "Il file è troppo grande" }, b.Messaggi);
 
-				// Un'immagine che ricodificata supera i 15000 byte di un tasto.
+				// An image that, once re-encoded, is over a button's 15000 bytes.
 				using (var grande = new System.Drawing.Bitmap(400, 400))
 				{
 					for (int i = 0; i < 400 * 400; i++) grande.SetPixel(i % 400, i / 400, System.Drawing.Color.FromArgb((i * 7919) & 255, (i * 131) & 255, i & 255));
