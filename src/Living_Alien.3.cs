@@ -358,9 +358,9 @@ namespace Alien_apps
                         iSkinItemGif = (int)USBCOM_WRITE_GIF_INIM_SKIN_2;
                         break;
                 }
-                // When both GIFs are sent, retTot ends up holding only the second send's result.
+                // When both GIFs are sent, retTot is true only if both sends succeeded.
                 retTot = InviaFile(iSkinItem, data, progressBar1, true);
-                if (iSkinItemGif != 0) retTot = InviaFile(iSkinItemGif, data2, progressBar1, true);
+                if (iSkinItemGif != 0) retTot &= InviaFile(iSkinItemGif, data2, progressBar1, true);
                 progressBar2.Value+=1;
                 System.Threading.Thread.Sleep(Sleep_File);
                 progressBar2.Visible = false;
@@ -459,10 +459,10 @@ namespace Alien_apps
                         iSkinItemGif = (int)USBCOM_WRITE_GIF_INIM_SKIN_2;
                         break;
                 }
-                // As in InviaSkin_S, the returned value reflects only the second GIF send when
-                // both run.
+                // As in InviaSkin_S, the returned value is true only if both GIF sends succeeded
+                // when both run.
                 retTot = InviaFile(iSkinItem, data, progressBar1, true);
-                if (iSkinItemGif != 0) retTot = InviaFile(iSkinItemGif, data2, progressBar1, true);
+                if (iSkinItemGif != 0) retTot &= InviaFile(iSkinItemGif, data2, progressBar1, true);
                 progressBar2.Value += 1;
                 System.Threading.Thread.Sleep(Sleep_File);
                 progressBar2.Visible = false;
@@ -773,9 +773,8 @@ namespace Alien_apps
         }
 
         /// <summary>
-        /// Asks for and requires exactly ResLen bytes, with no extra status bytes counted. The
-        /// status is still taken from RxBuff[ResLen] and RxBuff[ResLen+1], so ResLen+1 must stay
-        /// below pktLen or the index throws.
+        /// Asks for and requires ResLen payload bytes plus the two status bytes, taken from
+        /// RxBuff[ResLen] and RxBuff[ResLen+1].
         /// </summary>
         bool VerificaRispostaLettura2(ClassComUSB ClassUsb, uint ResLen, ref string sRet, ref byte[] ResDataRet)
         {
@@ -787,9 +786,9 @@ namespace Alien_apps
             bool ret = false;
 
 
-            if (ClassUsb.Read(500, System.Convert.ToInt32(ResLen), ref RxBuff, ref Lenght, USB_XOR))
+            if (ClassUsb.Read(500, System.Convert.ToInt32(ResLen + 2), ref RxBuff, ref Lenght, USB_XOR))
             {
-                if (Lenght == ResLen)
+                if (Lenght == ResLen + 2)
                 {
                     ResDataRet = new byte[ResLen];
                     for (int i = 0; i < ResLen; i++)

@@ -499,10 +499,11 @@ namespace Alien_apps
         }
 
         /// <summary>
-        /// Runs the command chosen in cbComandi. Blank address or length boxes become "0", and the
-        /// length is capped at 500 before use. The address is read as hex when it starts with
-        /// lower-case "0x" and has at least one digit after it, so "0x1F" becomes 31; otherwise it
-        /// is parsed as decimal. Read commands then show their reply in txtRes.
+        /// Runs the command chosen in cbComandi. Blank address, length or alignment boxes become
+        /// "0", and the length is capped at 500 before use. The address is read as hex when it
+        /// starts with lower-case "0x" and has at least one digit after it, so "0x1F" or "0x1f"
+        /// becomes 31; otherwise it is parsed as decimal. An address or length that is not a number
+        /// shows the read-error message. Read commands then show their reply in txtRes.
         /// </summary>
         private void button3_Click(object sender, EventArgs e)
         {
@@ -514,23 +515,35 @@ namespace Alien_apps
             int cAll = 0;
             if (txtAddress.Text.Length == 0) txtAddress.Text="0";
             if (txtByteLen.Text.Length == 0) txtByteLen.Text = "0";
-            // The cap is written back into the box, so the user sees 500 after entering anything
-            // larger.
-            if (Convert.ToInt32(txtByteLen.Text) > 500)            
+            if (txtAllineamento.Text.Length == 0) txtAllineamento.Text = "0";
+            // An address or length that is not a number (ConvertAny2Any gives "-" for a digit it
+            // rejects) gets the read-error message and nothing is sent.
+            try
             {
-                txtByteLen.Text = "500";
-            }
-            if (txtAddress.Text.Length > 0)
-            {
-                if (txtAddress.Text.Length > 2)
+                // The cap is written back into the box, so the user sees 500 after entering
+                // anything larger.
+                if (Convert.ToInt32(txtByteLen.Text) > 500)            
                 {
-                    if (txtAddress.Text.Substring(0, 2) == "0x")
-                        iaddr = Convert.ToUInt32(ConvertAny2Any(txtAddress.Text.Substring(2), 16, USBCOM_WRITE_DESKTOP_SKIN_0));                    
+                    txtByteLen.Text = "500";
+                }
+                if (txtAddress.Text.Length > 0)
+                {
+                    if (txtAddress.Text.Length > 2)
+                    {
+                        // The digits go upper case, the only case ConvertAny2Any's alphabet holds.
+                        if (txtAddress.Text.Substring(0, 2) == "0x")
+                            iaddr = Convert.ToUInt32(ConvertAny2Any(txtAddress.Text.Substring(2).ToUpper(), 16, USBCOM_WRITE_DESKTOP_SKIN_0));                    
+                        else
+                            iaddr = Convert.ToUInt32(txtAddress.Text);
+                    }
                     else
                         iaddr = Convert.ToUInt32(txtAddress.Text);
                 }
-                else
-                    iaddr = Convert.ToUInt32(txtAddress.Text);
+            }
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+            {
+                MessageBox.Show("Errore di lettura. Verificare i parametri e la porta seriale selezionata.");
+                return;
             }
             // Indices 0, 5, 6, 7, 8 and 12 send a fixed length with address 0 and ignore both
             // boxes; the other commands use the values from the boxes.
@@ -693,14 +706,15 @@ namespace Alien_apps
         }
         /// <summary>
         /// Returns true when the key should be blocked, for assigning to KeyPressEventArgs.Handled.
-        /// A character whose code equals Keys.Back or Keys.Delete always gets through; any other
-        /// character gets through only if it appears in listOfChar.
+        /// The backspace and DEL (127) characters always get through; any other character gets
+        /// through only if it appears in listOfChar.
         /// </summary>
         public static bool ControlloKeyPress(int MaxLength, KeyPressEventArgs e, Char[] listOfChar)
         {
             bool kpret = false;
+            // DEL is the character 127: Keys.Delete is the key code 46, the code of the period.
             if ((Convert.ToInt16(e.KeyChar) == Convert.ToInt16(Keys.Back))
-                || (Convert.ToInt16(e.KeyChar) == Convert.ToInt16(Keys.Delete)))
+                || (Convert.ToInt16(e.KeyChar) == 127))
             {
                 kpret = false;
                 return kpret;

@@ -839,7 +839,7 @@ public partial class Living_Alien : Form
         else
         {
             // Target image set by comboBox2. Target 2 fills only the S pair, like the update
-            // handler, and no delete_all updater is used here.
+            // handler, so a G keypad is refused for it; no delete_all updater is used here.
             switch (comboBox2.SelectedIndex)
             {
                 case 0:
@@ -857,6 +857,11 @@ public partial class Living_Alien : Form
                 case 2:
                     is_fw_S_imag = class_fw_S_encrypt_BRIROLIX.fw_S_encrypt_BRIROLIX;
                     is_updater_S_imag = class_updater_S_encrypt_BRIROLIX.updater_S_encrypt_BRIROLIX;
+                    if (key_type == 1)
+                    {
+                        goto default;
+                    }
+
                     break;
                 case 3:
                     is_fw_S_imag = class_fw_S_encrypt_ZENRITRO.fw_S_encrypt_ZENRITRO;

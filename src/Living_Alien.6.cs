@@ -30,6 +30,7 @@ namespace Alien_apps
             // catches that.
             openFileDialog1.ShowDialog();
             path = openFileDialog1.FileName;
+            openFileDialog1.Dispose();
             if (System.String.IsNullOrEmpty(path) == true)
             {
                 button4.Enabled = true;

@@ -68,14 +68,14 @@ namespace Alien_apps
                     {
                         // Image.FromStream decodes the picture and ImageConverter encodes it back
                         // to bytes, so the length checked below is the length of the re-encoded
-                        // image, not the file's size on disk. The ref array is assigned here,
-                        // before the check, so the caller's field holds the new bytes even when
-                        // the method then returns false.
-                        imgSelect = (byte[])(new ImageConverter()).ConvertTo(Image.FromStream(fileSelect), typeof(byte[]));
+                        // image, not the file's size on disk. The ref array is assigned only after
+                        // the check, so a rejected image leaves the caller's field as it was.
+                        byte[] imgLetta = (byte[])(new ImageConverter()).ConvertTo(Image.FromStream(fileSelect), typeof(byte[]));
                         // The limit is inclusive: exactly 15000 bytes passes for contexts 0 to 7,
                         // 15001 fails.
-                        if (imgSelect.Length <= sizeMax)
+                        if (imgLetta.Length <= sizeMax)
                         {
+                            imgSelect = imgLetta;
                             // CaricaImmagine receives the same stream that Image.FromStream has
                             // already read; the position is not reset here.
                             CaricaImmagine(Contesto, fileSelect);
@@ -753,11 +753,12 @@ namespace Alien_apps
                             riempiBufferCRC(ref Buff);
                             classComUSB.Write(Buff, USB_XOR);
                             // As in the later steps, a failure stops the method only when bMessage
-                            // is true, and the early return does not close the port.
+                            // is true, and the early return closes the port first.
                             bFlowOk = VerificaRisposta(classComUSB);
                             if (!(bFlowOk) && (bMessage))
                             {
                                 MessageBox.Show("ERRORE - SD-card non presente!!");
+                                classComUSB.Close();
                                 return bFlowOk;
                             }
                             /****  END TO CHECK THE SD-CARD PRESENCE ****/          
@@ -781,6 +782,7 @@ namespace Alien_apps
                             if (!(bFlowOk) && (bMessage))
                             {
                                 MessageBox.Show("ERRORE - Problemi nella creazione del file!");
+                                classComUSB.Close();
                                 return bFlowOk;
                             }
                             /****  END CREATE FILE IN THE SD-CARD ****/                              
@@ -859,6 +861,7 @@ namespace Alien_apps
                                     if (!(bFlowOk) && (bMessage))
                                     {
                                         MessageBox.Show("ERRORE!!"); 
+                                        classComUSB.Close();
                                         return bFlowOk;
                                     }
  
@@ -879,10 +882,10 @@ namespace Alien_apps
                                     for (int conta = 0; conta < Buff.Length; conta++)
                                     { Buff[conta] = 0; }
                                     
-                                    // The declared length is always pktLen - 12, not the file
-                                    // length, so the device receives the file followed by zero
-                                    // padding.
-                                    ByteToSend = (UInt32)(pktLen - (12));
+                                    // The declared length is the file length, as for the last
+                                    // packet of a longer file, so no zero padding is written; it
+                                    // is at most the pktLen - 12 bytes the packet holds.
+                                    ByteToSend = (UInt32)Math.Min(imgVectSelected_to_send.Length, pktLen - 12);
                                     pCmd = USBCOM_TERMINATED;
                                     riempiBufferCMD(ref Buff, pCmd, ByteToSend);
 
@@ -901,13 +904,14 @@ namespace Alien_apps
                                     if (!(bFlowOk) && (bMessage))
                                     {
                                         MessageBox.Show("ERRORE!!"); 
+                                        classComUSB.Close();
                                         return bFlowOk;
                                     }
                                 
                                     System.Threading.Thread.Sleep(USBCOM_WRITE_GIF_NOTA_MUSICALE);
                             }
-                            // The port is closed only here and in the catch block; every early
-                            // return above leaves it open.
+                            // Every early return above closes the port too, as the catch block
+                            // does.
                             classComUSB.Close();
                             classComUSB = null;
                             bRetOk = true;
@@ -953,10 +957,9 @@ namespace Alien_apps
             bool bRetOk = false;
             bool bFlowOk = false;
             bool isOpened = false;
-            // A local fixed at false, so every "!bFlowOk && bMessage" test below is false: failed
-            // replies neither show a message nor stop the method, and any error message box in the
-            // catch is not shown.
-            bool bMessage = false;
+            // Set to true, so a reply that fails its check shows its message and stops the method
+            // with false, and the catch shows the error.
+            bool bMessage = true;
             ClassComUSB classComUSB = null;
             byte[] Buff = new byte[pktLen];
             char[] filename_dest_ch = null; 
@@ -993,6 +996,7 @@ namespace Alien_apps
                             if (!(bFlowOk) && (bMessage))
                             {
                                 MessageBox.Show("ERRORE - SD-card non presente!!");
+                                classComUSB.Close();
                                 return bFlowOk;
                             }
                             /****  END TO CHECK THE SD-CARD PRESENCE ****/          
@@ -1016,6 +1020,7 @@ namespace Alien_apps
                             if (!(bFlowOk) && (bMessage))
                             {
                                 MessageBox.Show("ERRORE - Problemi nella creazione del file!");
+                                classComUSB.Close();
                                 return bFlowOk;
                             }
                             // The size comes big-endian, first byte most significant: bytes 00 00
@@ -1108,6 +1113,7 @@ namespace Alien_apps
                                     if (!(bFlowOk) && (bMessage))
                                     {
                                         MessageBox.Show("ERRORE!!"); 
+                                        classComUSB.Close();
                                         return bFlowOk;
                                     }
  
@@ -1119,9 +1125,10 @@ namespace Alien_apps
                                     }
                                 }
                                 
-                                // FileMode.Create replaces any existing file; the whole buffer is
-                                // written in one call and the stream is then closed.
-                                System.IO.FileStream fs = System.IO.File.Open(@"c:\Projects\alien\fw\alien\alien_sw_tools\Alien_apps\prova.txt", System.IO.FileMode.Create);
+                                // prova.txt in the program's folder; FileMode.Create replaces any
+                                // existing file, the whole buffer is written in one call and the
+                                // stream is then closed.
+                                System.IO.FileStream fs = System.IO.File.Open("prova.txt", System.IO.FileMode.Create);
                                               fs.Write(photo_prova, 0, (int)SizeFile_app); 
                                               fs.Close();   
                                 
@@ -1162,20 +1169,21 @@ namespace Alien_apps
                                     
                                     // The file is written before bFlowOk is looked at, so it is
                                     // saved whatever the reply check returned.
-                                    System.IO.FileStream fs = System.IO.File.Open(@"c:\Projects\alien\fw\alien\alien_sw_tools\Alien_apps\prova.txt", System.IO.FileMode.Create);
+                                    System.IO.FileStream fs = System.IO.File.Open("prova.txt", System.IO.FileMode.Create);
                                               fs.Write(photo_prova, 0, (int)SizeFile_app); 
                                               fs.Close();   
                                               
                                     if (!(bFlowOk) && (bMessage))
                                     {
                                         MessageBox.Show("ERRORE!!"); 
+                                        classComUSB.Close();
                                         return bFlowOk;
                                     }
                                     
                                     System.Threading.Thread.Sleep(USBCOM_WRITE_GIF_NOTA_MUSICALE);
                             }
-                            // Reached whenever no exception occurred; given bMessage is false,
-                            // this includes reads whose replies failed the check.
+                            // Reached only when no exception occurred and every reply passed its
+                            // check.
                             classComUSB.Close();
                             classComUSB = null;
                             bRetOk = true;

@@ -102,6 +102,15 @@ namespace Alien_apps.Tests
 				Assert.Equal(2500, b.Dati(1).Length);
 				Assert.Equal(File.ReadAllBytes("stringhe_alien_SIM.bin"), b.Dati(92));
 				Assert.Equal(new[] { "AGGIORNAMENTO COMPLETATO CON SUCCESSO!" }, b.Messaggi);
+
+				// Brand 2 has no G images: a G keypad is refused, nothing is sent and the mask
+				// stays the one before the click.
+				b.Tastiera(1, "G");
+				b.Scegli("comboBox2", 2);
+				b.Click("button1");
+				Assert.Equal("ERRORE! Conversione impossibile!", b.Messaggi.Last());
+				Assert.Empty(b.Comandi());
+				Assert.Equal((byte)0, b.Campo("USB_XOR"));
 			}, completa: true);
 		}
 

@@ -113,8 +113,10 @@ namespace Alien_apps.Tests
 					b.FileDaScegliere = Path.Combine(Banco.Cartella, "grande.jpg");
 					grande.Save(b.FileDaScegliere, System.Drawing.Imaging.ImageFormat.Jpeg);
 				}
+				byte[] valida = b.Finestra.imgSelect0;
 				b.DoppioClick("pbB0");
 				Assert.StartsWith("_La dimensione del file supera", b.Messaggi.Last());
+				Assert.Same(valida, b.Finestra.imgSelect0);
 				Assert.Empty(b.Comandi());
 
 				b.FermaTastiera();
@@ -132,7 +134,7 @@ namespace Alien_apps.Tests
 				Assert.False(b.Tasto("txtAddress", 'x') || b.Tasto("txtAddress", 'F') || b.Tasto("txtAddress", '0') || b.Tasto("txtAddress", '\b'));
 				Assert.True(b.Tasto("txtAddress", 'g') && b.Tasto("txtAddress", '-'));
 				Assert.False(b.Tasto("txtByteLen", '5') || b.Tasto("txtAllineamento", '9'));
-				Assert.True(b.Tasto("txtByteLen", 'a') && b.Tasto("txtAllineamento", 'x'));
+				Assert.True(b.Tasto("txtByteLen", 'a') && b.Tasto("txtAllineamento", 'x') && b.Tasto("txtByteLen", '.'));
 			}, completa: true);
 		}
 
@@ -144,17 +146,28 @@ namespace Alien_apps.Tests
 				b.Tastiera();
 				b.Porta("cbPorte1");
 				b.Scegli("cbComandi", 1);
+				b.C<TextBox>("txtAllineamento").Text = "";
 				b.Click("button3");
 				Assert.Equal("0", b.C<TextBox>("txtAddress").Text);
 				Assert.Equal("0", b.C<TextBox>("txtByteLen").Text);
+				Assert.Equal("0", b.C<TextBox>("txtAllineamento").Text);
 				b.C<TextBox>("txtByteLen").Text = "600";
 				b.Click("button3");
 				Assert.Equal("500", b.C<TextBox>("txtByteLen").Text);
 				Assert.Equal(500 * 3, b.C<TextBox>("txtRes").Text.Replace("\r", "").Replace("\n", "").Length);
+				// Hex digits in lower case, as the address box's filter lets them in.
+				b.C<TextBox>("txtAddress").Text = "0x1f";
+				b.Click("button3");
 				Assert.Empty(b.Messaggi);
+				string errore = "Errore di lettura. Verificare i parametri e la porta seriale selezionata.";
+				// A digit that is not hex stops the command with the same message.
+				b.C<TextBox>("txtAddress").Text = "0x1G";
+				b.Click("button3");
+				Assert.Equal(new[] { errore }, b.Messaggi);
+				b.C<TextBox>("txtAddress").Text = "0";
 				b.Scegli("comboBox4", 6);
 				b.Click("button3");
-				Assert.Equal(new[] { "Errore di lettura. Verificare i parametri e la porta seriale selezionata." }, b.Messaggi);
+				Assert.Equal(new[] { errore, errore }, b.Messaggi);
 			}, completa: true);
 		}
 	}
