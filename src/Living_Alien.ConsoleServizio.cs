@@ -45,96 +45,95 @@ namespace Alien_apps
                     byte[] Buf = new byte[pktLen];
                     for (int i = 0; i < Buf.Length; i++) { Buf[i] = 0; }
                     riempiBufferCMD(ref Buf, Cmd, Len); //mette nel buffer la lunghezza e il comando
-                    // The address is split most significant byte first: for Address 0x00012345 the
-                    // next three lines store 0x01, 0x23 and 0x45, and this line stores what is
-                    // left after shifting by USBCOM_WRITE_MAIN_BUTTON_3_SKIN_1.
-                    Buf[USBCOM_WRITE_GIF_BUTTON_4_SKIN_0] = (byte)(Address >> USBCOM_WRITE_MAIN_BUTTON_3_SKIN_1);
-                    Buf[USBCOM_WRITE_GIF_BUTTON_3_SKIN_0] = (byte)(Address >> 16);
-                    Buf[USBCOM_WRITE_GIF_BUTTON_2_SKIN_0] = (byte)(Address >> 8);
-                    Buf[USBCOM_WRITE_GIF_BUTTON_1_SKIN_0] = (byte)(Address);
+                    // The address goes into bytes 12 to 15, least significant first: for Address
+                    // 0x00012345, Buf[12] to Buf[15] hold 0x45, 0x23, 0x01 and 0x00.
+                    Buf[15] = (byte)(Address >> 24);
+                    Buf[14] = (byte)(Address >> 16);
+                    Buf[13] = (byte)(Address >> 8);
+                    Buf[12] = (byte)(Address);
                     // Serial, RAM and serial-flash writes fill the same sixteen positions,
-                    // starting with Buf[16], all with USBCOM_WRITE_GIF_BUTTON_6_SKIN_2. EEPROM
+                    // Buf[16] to Buf[31], all with 55. EEPROM
                     // writes put 1 in the first five of those positions and 0 in the other eleven,
                     // and the reset command sets only Buf[16], to 3.
                     if (Cmd == USBCOM_WRITE_SERIAL_PRODUZ)
                     {
-                        Buf[16] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_GIF_BUTTON_6_SKIN_0] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_GIF_BUTTON_7_SKIN_0] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_GIF_INIM_SKIN_0] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_GIF_SDCARD_SKIN_0] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_0_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_1_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_2_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_3_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_4_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_5_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_6_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_7_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_DESKTOP_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_GIF_BUTTON_0_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_GIF_BUTTON_1_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
+                        Buf[16] = 55;
+                        Buf[17] = 55;
+                        Buf[18] = 55;
+                        Buf[19] = 55;
+                        Buf[20] = 55;
+                        Buf[21] = 55;
+                        Buf[22] = 55;
+                        Buf[23] = 55;
+                        Buf[24] = 55;
+                        Buf[25] = 55;
+                        Buf[26] = 55;
+                        Buf[27] = 55;
+                        Buf[28] = 55;
+                        Buf[29] = 55;
+                        Buf[30] = 55;
+                        Buf[31] = 55;
                     }
                     else if (Cmd == USBCOM_WRITE_GENERAL_RAM)
                     {
-                        Buf[16] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_GIF_BUTTON_6_SKIN_0] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_GIF_BUTTON_7_SKIN_0] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_GIF_INIM_SKIN_0] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_GIF_SDCARD_SKIN_0] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_0_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_1_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_2_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_3_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_4_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_5_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_6_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_7_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_DESKTOP_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_GIF_BUTTON_0_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_GIF_BUTTON_1_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
+                        Buf[16] = 55;
+                        Buf[17] = 55;
+                        Buf[18] = 55;
+                        Buf[19] = 55;
+                        Buf[20] = 55;
+                        Buf[21] = 55;
+                        Buf[22] = 55;
+                        Buf[23] = 55;
+                        Buf[24] = 55;
+                        Buf[25] = 55;
+                        Buf[26] = 55;
+                        Buf[27] = 55;
+                        Buf[28] = 55;
+                        Buf[29] = 55;
+                        Buf[30] = 55;
+                        Buf[31] = 55;
                     }
                     else if (Cmd == USBCOM_WRITE_GENERAL_EEPROM)
                     {
-                        Buf[16] = (byte)1;
-                        Buf[USBCOM_WRITE_GIF_BUTTON_6_SKIN_0] = (byte)1;
-                        Buf[USBCOM_WRITE_GIF_BUTTON_7_SKIN_0] = (byte)1;
-                        Buf[USBCOM_WRITE_GIF_INIM_SKIN_0] = (byte)1;
-                        Buf[USBCOM_WRITE_GIF_SDCARD_SKIN_0] = (byte)1;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_0_SKIN_1] = (byte)0;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_1_SKIN_1] = (byte)0;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_2_SKIN_1] = (byte)0;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_3_SKIN_1] = (byte)0;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_4_SKIN_1] = (byte)0;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_5_SKIN_1] = (byte)0;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_6_SKIN_1] = (byte)0;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_7_SKIN_1] = (byte)0;
-                        Buf[USBCOM_WRITE_DESKTOP_SKIN_1] = (byte)0;
-                        Buf[USBCOM_WRITE_GIF_BUTTON_0_SKIN_1] = (byte)0;
-                        Buf[USBCOM_WRITE_GIF_BUTTON_1_SKIN_1] = (byte)0;
+                        Buf[16] = 1;
+                        Buf[17] = 1;
+                        Buf[18] = 1;
+                        Buf[19] = 1;
+                        Buf[20] = 1;
+                        Buf[21] = 0;
+                        Buf[22] = 0;
+                        Buf[23] = 0;
+                        Buf[24] = 0;
+                        Buf[25] = 0;
+                        Buf[26] = 0;
+                        Buf[27] = 0;
+                        Buf[28] = 0;
+                        Buf[29] = 0;
+                        Buf[30] = 0;
+                        Buf[31] = 0;
                     }
                     else if (Cmd == USBCOM_WRITE_GENERAL_SERIAL_FLASH)
                     {
-                        Buf[16] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_GIF_BUTTON_6_SKIN_0] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_GIF_BUTTON_7_SKIN_0] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_GIF_INIM_SKIN_0] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_GIF_SDCARD_SKIN_0] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_0_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_1_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_2_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_3_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_4_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_5_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_6_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_MAIN_BUTTON_7_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_DESKTOP_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_GIF_BUTTON_0_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
-                        Buf[USBCOM_WRITE_GIF_BUTTON_1_SKIN_1] = (byte)USBCOM_WRITE_GIF_BUTTON_6_SKIN_2;
+                        Buf[16] = 55;
+                        Buf[17] = 55;
+                        Buf[18] = 55;
+                        Buf[19] = 55;
+                        Buf[20] = 55;
+                        Buf[21] = 55;
+                        Buf[22] = 55;
+                        Buf[23] = 55;
+                        Buf[24] = 55;
+                        Buf[25] = 55;
+                        Buf[26] = 55;
+                        Buf[27] = 55;
+                        Buf[28] = 55;
+                        Buf[29] = 55;
+                        Buf[30] = 55;
+                        Buf[31] = 55;
                     }
                     else if (Cmd == USBCOM_WRITE_RESET_SVMEMO)
                     {
-                        Buf[16] = (byte)3;
+                        Buf[16] = 3;
                     }
                     // riempiBufferCRC runs only after the command, address and payload bytes are
                     // all in place, so any new byte written into Buf belongs above this call.
@@ -201,24 +200,22 @@ namespace Alien_apps
             btmp = Read_d_Alien_CMD(USBCOM_READ_ALIEN_VERSIONE, 240, 0, ref sRet, ref bRet);
             if (btmp)
             {
-                // Byte 6 holds the marker: USBCOM_WRITE_BMP_CHIAVE_FALSA_BLINK gives tipotast 0
-                // and USBCOM_WRITE_BMP_CHIAVE_FALSA gives tipotast 1, both with brand 0.
-                if (bRet[6] == USBCOM_WRITE_BMP_CHIAVE_FALSA_BLINK)//basic USB_XOR=0
+                // Byte 6 holds the model letter: 'S' gives tipotast 0 and 'G' gives tipotast 1,
+                // both with brand 0.
+                if (bRet[6] == 'S')//basic USB_XOR=0
                 {
                     tipotast = 0;
                     brand = 0; 
-                    // Each of the three reply bytes is reduced by USBCOM_WRITE_DESKTOP_SKIN_2 and
-                    // then weighted by USBCOM_WRITE_GIF_NOTA_MUSICALE, USBCOM_WRITE_DESKTOP_SKIN_0
-                    // and 1. If the bytes exceed that offset by 1, 2 and 3, vers = 1 *
-                    // USBCOM_WRITE_GIF_NOTA_MUSICALE + 2 * USBCOM_WRITE_DESKTOP_SKIN_0 + 3. The
-                    // other brands use the same formula on different byte positions.
-                    vers = (bRet[USBCOM_WRITE_DESKTOP_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_GIF_NOTA_MUSICALE + (bRet[USBCOM_WRITE_GIF_BUTTON_1_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_DESKTOP_SKIN_0 + (bRet[USBCOM_WRITE_GIF_BUTTON_2_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2);
+                    // The three reply bytes are digit characters, weighted by 100, 10 and 1: the
+                    // digits '5', '1' and '2' give vers 512. The other brands use the same formula
+                    // on different byte positions.
+                    vers = (bRet[10] - '0') * 100 + (bRet[12] - '0') * 10 + (bRet[13] - '0');
                 }
-                else if (bRet[6] == USBCOM_WRITE_BMP_CHIAVE_FALSA)//basic con CHIAVE FALSA USB_XOR=0
+                else if (bRet[6] == 'G')//basic con CHIAVE FALSA USB_XOR=0
                 {
                     tipotast = 1;
                     brand = 0; 
-                    vers = (bRet[USBCOM_WRITE_DESKTOP_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_GIF_NOTA_MUSICALE + (bRet[USBCOM_WRITE_GIF_BUTTON_1_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_DESKTOP_SKIN_0 + (bRet[USBCOM_WRITE_GIF_BUTTON_2_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2);
+                    vers = (bRet[10] - '0') * 100 + (bRet[12] - '0') * 10 + (bRet[13] - '0');
                 }
             }
             else
@@ -235,30 +232,29 @@ namespace Alien_apps
                     {
                         tipotast = 0;
                         brand = 2; 
-                        vers = (bRet[USBCOM_WRITE_GIF_BUTTON_0_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_GIF_NOTA_MUSICALE + (bRet[USBCOM_WRITE_GIF_BUTTON_2_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_DESKTOP_SKIN_0 + (bRet[USBCOM_WRITE_GIF_BUTTON_3_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2);
+                        vers = (bRet[11] - '0') * 100 + (bRet[13] - '0') * 10 + (bRet[14] - '0');
                     }
                 }
                 else
                 {
-                    // Third probe. Its marker is at byte 8, compared with
-                    // USBCOM_WRITE_GIF_BUTTON_2_SKIN_1 for tipotast 0 and
-                    // USBCOM_WRITE_GIF_BUTTON_6_SKIN_2 for tipotast 1, and its version bytes come
-                    // from other positions than in the first probe.
-                    USB_XOR = (byte)USBCOM_WRITE_BMP_GUASTI_BLINK;
+                    // Third probe. Its marker is at byte 8, compared with ' ' for tipotast 0 and
+                    // '7' for tipotast 1, and its version bytes come from other positions than in
+                    // the first probe.
+                    USB_XOR = USB_XOR_LORVIVO;
                     btmp = Read_d_Alien_CMD(USBCOM_READ_ALIEN_VERSIONE, 240, 0, ref sRet, ref bRet); 
                     if (btmp)
                     {
-                        if (bRet[8] == USBCOM_WRITE_GIF_BUTTON_2_SKIN_1)//guasti
+                        if (bRet[8] == ' ')//guasti
                         {
                             tipotast = 0;
                             brand = 1; 
-                            vers = (bRet[USBCOM_WRITE_GIF_BUTTON_1_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_GIF_NOTA_MUSICALE + (bRet[USBCOM_WRITE_GIF_BUTTON_3_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_DESKTOP_SKIN_0 + (bRet[USBCOM_WRITE_GIF_BUTTON_4_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2);
+                            vers = (bRet[12] - '0') * 100 + (bRet[14] - '0') * 10 + (bRet[15] - '0');
                         }
-                        else if (bRet[8] == USBCOM_WRITE_GIF_BUTTON_6_SKIN_2)//guasti con CHIAVE FALSA
+                        else if (bRet[8] == '7')//guasti con CHIAVE FALSA
                         {
                             tipotast = 1;
                             brand = 1; 
-                            vers = (bRet[USBCOM_WRITE_GIF_BUTTON_1_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_GIF_NOTA_MUSICALE + (bRet[USBCOM_WRITE_GIF_BUTTON_3_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_DESKTOP_SKIN_0 + (bRet[USBCOM_WRITE_GIF_BUTTON_4_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2);
+                            vers = (bRet[12] - '0') * 100 + (bRet[14] - '0') * 10 + (bRet[15] - '0');
                         }
                     }
                     else
@@ -269,17 +265,17 @@ namespace Alien_apps
                         btmp = Read_d_Alien_CMD(USBCOM_READ_ALIEN_VERSIONE, 240, 0, ref sRet, ref bRet); 
                         if (btmp)
                         {
-                            if (bRet[6] == USBCOM_WRITE_BMP_CHIAVE_FALSA_BLINK)//standard USB_XOR=0
+                            if (bRet[6] == 'S')//standard USB_XOR=0
                             {
                                 tipotast = 0;
                                 brand = 3;
-                                vers = (bRet[USBCOM_WRITE_DESKTOP_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_GIF_NOTA_MUSICALE + (bRet[USBCOM_WRITE_GIF_BUTTON_1_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_DESKTOP_SKIN_0 + (bRet[USBCOM_WRITE_GIF_BUTTON_2_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2);
+                                vers = (bRet[10] - '0') * 100 + (bRet[12] - '0') * 10 + (bRet[13] - '0');
                             }
-                            else if (bRet[6] == USBCOM_WRITE_BMP_CHIAVE_FALSA)//standard con CHIAVE FALSA USB_XOR=0
+                            else if (bRet[6] == 'G')//standard con CHIAVE FALSA USB_XOR=0
                             {
                                 tipotast = 1;
                                 brand = 3;
-                                vers = (bRet[USBCOM_WRITE_DESKTOP_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_GIF_NOTA_MUSICALE + (bRet[USBCOM_WRITE_GIF_BUTTON_1_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_DESKTOP_SKIN_0 + (bRet[USBCOM_WRITE_GIF_BUTTON_2_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2);
+                                vers = (bRet[10] - '0') * 100 + (bRet[12] - '0') * 10 + (bRet[13] - '0');
                             }
                         }
                         else
@@ -290,17 +286,17 @@ namespace Alien_apps
                             btmp = Read_d_Alien_CMD(USBCOM_READ_ALIEN_VERSIONE, 240, 0, ref sRet, ref bRet);
                             if (btmp)
                             {
-                                if (bRet[6] == USBCOM_WRITE_BMP_CHIAVE_FALSA_BLINK)//standard allarme USB_XOR=0
+                                if (bRet[6] == 'S')//standard allarme USB_XOR=0
                                 {
                                     tipotast = 0;
                                     brand = 4;
-                                    vers = (bRet[USBCOM_WRITE_DESKTOP_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_GIF_NOTA_MUSICALE + (bRet[USBCOM_WRITE_GIF_BUTTON_1_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_DESKTOP_SKIN_0 + (bRet[USBCOM_WRITE_GIF_BUTTON_2_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2);
+                                    vers = (bRet[10] - '0') * 100 + (bRet[12] - '0') * 10 + (bRet[13] - '0');
                                 }
-                                else if (bRet[6] == USBCOM_WRITE_BMP_CHIAVE_FALSA)//standard allarme con CHIAVE FALSA USB_XOR=0
+                                else if (bRet[6] == 'G')//standard allarme con CHIAVE FALSA USB_XOR=0
                                 {                                   
                                     tipotast = 1;
                                     brand = 4;
-                                    vers = (bRet[USBCOM_WRITE_DESKTOP_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_GIF_NOTA_MUSICALE + (bRet[USBCOM_WRITE_GIF_BUTTON_1_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_DESKTOP_SKIN_0 + (bRet[USBCOM_WRITE_GIF_BUTTON_2_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2);
+                                    vers = (bRet[10] - '0') * 100 + (bRet[12] - '0') * 10 + (bRet[13] - '0');
                                 }
                             }
                             else
@@ -311,17 +307,17 @@ namespace Alien_apps
                                 btmp = Read_d_Alien_CMD(USBCOM_READ_ALIEN_VERSIONE, 240, 0, ref sRet, ref bRet); 
                                 if (btmp)
                                 {
-                                    if (bRet[6] == USBCOM_WRITE_BMP_CHIAVE_FALSA_BLINK)//standard G-BOX USB_XOR=0xA5
+                                    if (bRet[6] == 'S')//standard G-BOX USB_XOR=0xA5
                                     {
                                         tipotast = 0;
                                         brand = 5;
-                                        vers = (bRet[USBCOM_WRITE_DESKTOP_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_GIF_NOTA_MUSICALE + (bRet[USBCOM_WRITE_GIF_BUTTON_1_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_DESKTOP_SKIN_0 + (bRet[USBCOM_WRITE_GIF_BUTTON_2_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2);
+                                        vers = (bRet[10] - '0') * 100 + (bRet[12] - '0') * 10 + (bRet[13] - '0');
                                     }
-                                    else if (bRet[6] == USBCOM_WRITE_BMP_CHIAVE_FALSA)//standard G-BOX con CHIAVE FALSA USB_XOR=0xA5
+                                    else if (bRet[6] == 'G')//standard G-BOX con CHIAVE FALSA USB_XOR=0xA5
                                     {
                                         tipotast = 1;
                                         brand = 5;
-                                        vers = (bRet[USBCOM_WRITE_DESKTOP_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_GIF_NOTA_MUSICALE + (bRet[USBCOM_WRITE_GIF_BUTTON_1_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_DESKTOP_SKIN_0 + (bRet[USBCOM_WRITE_GIF_BUTTON_2_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2);
+                                        vers = (bRet[10] - '0') * 100 + (bRet[12] - '0') * 10 + (bRet[13] - '0');
                                     }
                                 }
                                 else
@@ -333,17 +329,17 @@ namespace Alien_apps
                                     btmp = Read_d_Alien_CMD(USBCOM_READ_ALIEN_VERSIONE, 240, 0, ref sRet, ref bRet);
                                     if (btmp)
                                     {
-                                        if (bRet[9] == USBCOM_WRITE_GIF_BUTTON_2_SKIN_1)//c-ctrl USB_XOR=0x89
+                                        if (bRet[9] == ' ')//c-ctrl USB_XOR=0x89
                                         {
                                             tipotast = 0;
                                             brand = 6;
-                                            vers = (bRet[USBCOM_WRITE_GIF_BUTTON_2_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_GIF_NOTA_MUSICALE + (bRet[USBCOM_WRITE_GIF_BUTTON_4_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_DESKTOP_SKIN_0 + (bRet[16] - USBCOM_WRITE_DESKTOP_SKIN_2);
+                                            vers = (bRet[13] - '0') * 100 + (bRet[15] - '0') * 10 + (bRet[16] - '0');
                                         }
-                                        else if (bRet[9] == USBCOM_WRITE_GIF_BUTTON_6_SKIN_2)//c-ctrl con CHIAVE FALSA USB_XOR=0x89
+                                        else if (bRet[9] == '7')//c-ctrl con CHIAVE FALSA USB_XOR=0x89
                                         {
                                             tipotast = 1;
                                             brand = 6;
-                                            vers = (bRet[USBCOM_WRITE_GIF_BUTTON_2_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_GIF_NOTA_MUSICALE + (bRet[USBCOM_WRITE_GIF_BUTTON_4_SKIN_0] - USBCOM_WRITE_DESKTOP_SKIN_2) * USBCOM_WRITE_DESKTOP_SKIN_0 + (bRet[16] - USBCOM_WRITE_DESKTOP_SKIN_2);
+                                            vers = (bRet[13] - '0') * 100 + (bRet[15] - '0') * 10 + (bRet[16] - '0');
                                         }
                                     }
                                 }
@@ -381,10 +377,10 @@ namespace Alien_apps
                     byte[] Buf = new byte[pktLen];
                     for (int i = 0; i < Buf.Length; i++) { Buf[i] = 0; }
                     riempiBufferCMD(ref Buf, Cmd, Len); //mette nel buffer la lunghezza e il comando
-                    Buf[USBCOM_WRITE_GIF_BUTTON_4_SKIN_0] = (byte)(Address >> USBCOM_WRITE_MAIN_BUTTON_3_SKIN_1);
-                    Buf[USBCOM_WRITE_GIF_BUTTON_3_SKIN_0] = (byte)(Address >> 16);
-                    Buf[USBCOM_WRITE_GIF_BUTTON_2_SKIN_0] = (byte)(Address >> 8);
-                    Buf[USBCOM_WRITE_GIF_BUTTON_1_SKIN_0] = (byte)(Address);
+                    Buf[15] = (byte)(Address >> 24);
+                    Buf[14] = (byte)(Address >> 16);
+                    Buf[13] = (byte)(Address >> 8);
+                    Buf[12] = (byte)(Address);
                     riempiBufferCRC(ref Buf);
                     oClassComUSB.Write(Buf, USB_XOR);
 
@@ -417,7 +413,7 @@ namespace Alien_apps
 
         /// <summary>
         /// Converts a number written as text from one base to another, going through a double. It
-        /// returns "-" when either base is below 2 or above USBCOM_WRITE_GIF_BUTTON_6_SKIN_1, or
+        /// returns "-" when either base is below 2 or above 36, or
         /// when the input is blank. When both bases are equal it returns the input unchanged apart
         /// from upper-casing. Any exception, such as a failed double.Parse, returns the exception
         /// message in place of a number.
@@ -428,7 +424,7 @@ namespace Alien_apps
             // Upper-casing lets lower-case input such as "1f" match the upper-case digit alphabet
             // used below.
             valueIn = valueIn.ToUpper();
-            if ((baseIn < 2 || baseIn > USBCOM_WRITE_GIF_BUTTON_6_SKIN_1) || (baseOut < 2 || baseOut > USBCOM_WRITE_GIF_BUTTON_6_SKIN_1))
+            if ((baseIn < 2 || baseIn > 36) || (baseOut < 2 || baseOut > 36))
             {
                 return strOut;
             }
@@ -445,9 +441,10 @@ namespace Alien_apps
                 double decValue=0;
                 try 
                 {
-                    if (baseIn == USBCOM_WRITE_DESKTOP_SKIN_0)
+                    if (baseIn == 10)
                     {//from dec to any hex
-                        // When baseIn equals USBCOM_WRITE_DESKTOP_SKIN_0 the text goes straight to
+                        // When baseIn is 10 the text goes straight to
+
                         // double.Parse, so a sign or a decimal separator is accepted on this path
                         // only.
                         decValue = double.Parse(valueIn);
@@ -472,7 +469,7 @@ namespace Alien_apps
                             decValue += digitValue * Math.Pow(baseIn, length);
                         }
                     }
-                    if (baseOut == USBCOM_WRITE_DESKTOP_SKIN_0)
+                    if (baseOut == 10)
                     {//from any hex to dec
                         strOut = decValue.ToString();
                     } 
@@ -532,7 +529,7 @@ namespace Alien_apps
                     {
                         // The digits go upper case, the only case ConvertAny2Any's alphabet holds.
                         if (txtAddress.Text.Substring(0, 2) == "0x")
-                            iaddr = Convert.ToUInt32(ConvertAny2Any(txtAddress.Text.Substring(2).ToUpper(), 16, USBCOM_WRITE_DESKTOP_SKIN_0));                    
+                            iaddr = Convert.ToUInt32(ConvertAny2Any(txtAddress.Text.Substring(2).ToUpper(), 16, 10));                    
                         else
                             iaddr = Convert.ToUInt32(txtAddress.Text);
                     }
@@ -668,7 +665,7 @@ namespace Alien_apps
                         // The byte's decimal text is converted to base 16 and padded to two
                         // digits: 10 gives "A" and prints as "0A", and 0 comes back as "0" and
                         // prints as "00".
-                        txtRes.Text = txtRes.Text + ConvertAny2Any(bRet[i].ToString(), USBCOM_WRITE_DESKTOP_SKIN_0, 16).PadLeft(2, '0') + " ";
+                        txtRes.Text = txtRes.Text + ConvertAny2Any(bRet[i].ToString(), 10, 16).PadLeft(2, '0') + " ";
                         cAllin++;
                     }
                 }
@@ -741,7 +738,7 @@ namespace Alien_apps
         private void txtByteLen_KeyPress(object sender, KeyPressEventArgs e)
         {
             Char[] listOfCharN = { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
-            e.Handled = ControlloKeyPress(USBCOM_WRITE_GIF_SDCARD_SKIN_0, e, listOfCharN);
+            e.Handled = ControlloKeyPress(20, e, listOfCharN);
         }
     }
 }

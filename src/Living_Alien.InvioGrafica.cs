@@ -72,7 +72,7 @@ namespace Alien_apps
             Byte[] data = null;
             // progressBar2 counts uploaded files, one step per file, while progressBar1 is handed
             // to every InviaFile call for progress inside a single file.
-            progressBar2.Maximum = (int)USBCOM_WRITE_GIF_BUTTON_7_SKIN_1;
+            progressBar2.Maximum = 37;
             progressBar2.Value = 0;
             progressBar2.Visible = true;
 
@@ -830,13 +830,12 @@ namespace Alien_apps
                 for (int i = 0; i < Buff.Length; i++) Buff[i] = 0;
                 riempiBufferCMD(ref Buff, (Int32)Cmd, (uint)Len);
 
-                // The four address bytes go into packet positions given by the values of these
-                // constants. For example, address 0x00012345 puts 0x00 at the BUTTON_4 slot, 0x01
-                // at BUTTON_3, 0x23 at BUTTON_2 and 0x45 at BUTTON_1.
-                Buff[USBCOM_WRITE_GIF_BUTTON_4_SKIN_0] = (Byte)(Address >> 24);
-                Buff[USBCOM_WRITE_GIF_BUTTON_3_SKIN_0] = (Byte)(Address >> 16);
-                Buff[USBCOM_WRITE_GIF_BUTTON_2_SKIN_0] = (Byte)(Address >> 8);
-                Buff[USBCOM_WRITE_GIF_BUTTON_1_SKIN_0] = (Byte)Address;
+                // The four address bytes go into bytes 12 to 15. For example, address 0x00012345
+                // puts 0x00 at byte 15, 0x01 at byte 14, 0x23 at byte 13 and 0x45 at byte 12.
+                Buff[15] = (Byte)(Address >> 24);
+                Buff[14] = (Byte)(Address >> 16);
+                Buff[13] = (Byte)(Address >> 8);
+                Buff[12] = (Byte)Address;
 
                 // riempiBufferCRC runs last, after the command, length and address bytes are all
                 // in place; any new field must be written before this call.

@@ -71,9 +71,9 @@ namespace Alien_apps
         }
 
         /// <summary>
-        /// Maps the selected index to a key and manufacturer number, then refills cmbModello. Index
-        /// 1 takes its key from the constant USBCOM_WRITE_BMP_GUASTI_BLINK. An index outside 0 to
-        /// 6, such as -1, leaves both fields as they were but still reloads the models.
+        /// Maps the selected index to a key and manufacturer number, then refills cmbModello. An
+        /// index outside 0 to 6, such as -1, leaves both fields as they were but still reloads the
+        /// models.
         /// </summary>
         private void comboBox3_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -89,7 +89,7 @@ namespace Alien_apps
             }
             else if (comboBox3.SelectedIndex == 1)
             {
-                USB_XOR = USBCOM_WRITE_BMP_GUASTI_BLINK;
+                USB_XOR = USB_XOR_LORVIVO;
                 costruttore = 1;
             }
             else if (comboBox3.SelectedIndex == 3)
@@ -124,7 +124,7 @@ namespace Alien_apps
         {
             if (comboBox4.SelectedIndex == 0) USB_XOR = 0;
             else if (comboBox4.SelectedIndex == 2) USB_XOR = 150;
-            else if (comboBox4.SelectedIndex == 1) USB_XOR = USBCOM_WRITE_BMP_GUASTI_BLINK;
+            else if (comboBox4.SelectedIndex == 1) USB_XOR = USB_XOR_LORVIVO;
             else if (comboBox4.SelectedIndex == 3) USB_XOR = 0;
             else if (comboBox4.SelectedIndex == 4) USB_XOR = 0;
             else if (comboBox4.SelectedIndex == 5) USB_XOR = 165;
@@ -157,7 +157,7 @@ namespace Alien_apps
             }
             else if (comboBox5.SelectedIndex == 1)
             {
-                USB_XOR = USBCOM_WRITE_BMP_GUASTI_BLINK;
+                USB_XOR = USB_XOR_LORVIVO;
                 label7.Text = "HESA";
                 costruttore = 1;
             }

@@ -342,9 +342,7 @@ namespace Alien_apps
                         // Updt bootloader
                     case 0x0000:
                         {
-                            // The limit for code 0 is the value of the constant USBCOM_NACK, not a
-                            // literal.
-                            if (FileLen > USBCOM_NACK)
+                            if (FileLen > 65532)
                             { 
                                 bRetOk = false;
                                 msg = "La dimensione del file è superiore alla massima consentita." +
@@ -572,7 +570,7 @@ namespace Alien_apps
                                         riempiBufferCMD(ref Buff, pCmd, ByteToSend);
                                     
                                         // Copia il payload
-                                        for (int offset = USBCOM_WRITE_GIF_BUTTON_1_SKIN_0; offset < (ByteToSend + 12); offset++)
+                                        for (int offset = 12; offset < (ByteToSend + 12); offset++)
                                         {
                                             // The loop stops before ByteToSend + 12 and maps
                                             // buffer position k to data index NextByte + (k - 12).
@@ -625,7 +623,7 @@ namespace Alien_apps
                                 //Se non passo ICON BUTTON o DESKTOP o inimmagine o un  lcl_imgVectSelected < 500 pacchetto unico
                                 UInt32 ByteToSend = 0;
                                 // The single packet has no length field: command Contesto, data
-                                // from offset USBCOM_WRITE_GIF_BUTTON_1_SKIN_0 and zeros after it.
+                                // from offset 12 and zeros after it.
                                 for (int conta = 0; conta < Buff.Length; conta++)
                                 { Buff[conta] = 0; }
                                 // The block field always says pktLen - 12, even when the data is
@@ -633,14 +631,14 @@ namespace Alien_apps
                                 ByteToSend = (UInt32)(pktLen - 12);
                                 riempiBufferCMD(ref Buff, Contesto, ByteToSend);
 
-                                for (int offset = USBCOM_WRITE_GIF_BUTTON_1_SKIN_0; offset < Buff.Length; offset++)
+                                for (int offset = 12; offset < Buff.Length; offset++)
                                 {
                                     // The guard stops the copy at the data's end; data longer than
                                     // the packet space is cut off without notice, as for font or
                                     // image data sent under a code above
                                     // USBCOM_WRITE_GIF_ANNULLATO.
-                                    if (offset - USBCOM_WRITE_GIF_BUTTON_1_SKIN_0 < lcl_imgVectSelected.Length )
-                                        Buff[offset] = lcl_imgVectSelected[offset - USBCOM_WRITE_GIF_BUTTON_1_SKIN_0];
+                                    if (offset - 12 < lcl_imgVectSelected.Length )
+                                        Buff[offset] = lcl_imgVectSelected[offset - 12];
                                 }
 
                                 riempiBufferCRC(ref Buff);
@@ -654,10 +652,9 @@ namespace Alien_apps
                                     classComUSB = null;
                                     return false;
                                 }
-                                // After the single packet the pause is
-                                // USBCOM_WRITE_GIF_NOTA_MUSICALE milliseconds rather than
-                                // Sleep_Blocchi.
-                                System.Threading.Thread.Sleep(USBCOM_WRITE_GIF_NOTA_MUSICALE);
+                                // After the single packet the pause is 100 milliseconds rather
+                                // than Sleep_Blocchi.
+                                System.Threading.Thread.Sleep(100);
                             }
                             // Reached after every packet was written, whether or not each was
                             // acknowledged when display_bar is false.
@@ -774,7 +771,7 @@ namespace Alien_apps
                             // Convert.ToByte on a char throws OverflowException above 255, so a
                             // path with such a char ends in the catch block.
                             for (int conta = 0; conta < Size_lcl; conta++)
-                                Buff[USBCOM_WRITE_GIF_BUTTON_1_SKIN_0 + conta] = System.Convert.ToByte(filename_dest_ch[conta]);
+                                Buff[12 + conta] = System.Convert.ToByte(filename_dest_ch[conta]);
                             riempiBufferCRC(ref Buff);
                             classComUSB.Write(Buff, USB_XOR);
                             
@@ -840,7 +837,7 @@ namespace Alien_apps
                                     riempiBufferCMD(ref Buff, pCmd, ByteToSend);
                                     
                                         // Copia il payload
-                                        for (int offset = USBCOM_WRITE_GIF_BUTTON_1_SKIN_0; offset < (ByteToSend + 12); offset++)
+                                        for (int offset = 12; offset < (ByteToSend + 12); offset++)
                                         {
                                             // Same mapping as in InviaFile: buffer position k
                                             // takes file index NextByte + (k - 12), and the loop
@@ -889,12 +886,12 @@ namespace Alien_apps
                                     pCmd = USBCOM_TERMINATED;
                                     riempiBufferCMD(ref Buff, pCmd, ByteToSend);
 
-                                    for (int offset = USBCOM_WRITE_GIF_BUTTON_1_SKIN_0; offset < Buff.Length; offset++)
+                                    for (int offset = 12; offset < Buff.Length; offset++)
                                     {
                                         // Copies only as many bytes as the file holds; the
                                         // remaining packet bytes stay zero from the loop above.
-                                        if (offset - USBCOM_WRITE_GIF_BUTTON_1_SKIN_0 < imgVectSelected_to_send.Length )
-                                            Buff[offset] = imgVectSelected_to_send[offset - USBCOM_WRITE_GIF_BUTTON_1_SKIN_0];
+                                        if (offset - 12 < imgVectSelected_to_send.Length )
+                                            Buff[offset] = imgVectSelected_to_send[offset - 12];
                                     }
 
                                     riempiBufferCRC(ref Buff);
@@ -908,7 +905,7 @@ namespace Alien_apps
                                         return bFlowOk;
                                     }
                                 
-                                    System.Threading.Thread.Sleep(USBCOM_WRITE_GIF_NOTA_MUSICALE);
+                                    System.Threading.Thread.Sleep(100);
                             }
                             // Every early return above closes the port too, as the catch block
                             // does.
@@ -1010,7 +1007,7 @@ namespace Alien_apps
                             // path's chars, as in the write method.
                             riempiBufferCMD(ref Buff, USBCOM_READ_FILE_FROM_SDCARD, Size_lcl);
                             for (int conta = 0; conta < Size_lcl; conta++)
-                                Buff[USBCOM_WRITE_GIF_BUTTON_1_SKIN_0 + conta] = System.Convert.ToByte(filename_dest_ch[conta]);
+                                Buff[12 + conta] = System.Convert.ToByte(filename_dest_ch[conta]);
                             riempiBufferCRC(ref Buff);
                             classComUSB.Write(Buff, USB_XOR);
                             
@@ -1082,15 +1079,14 @@ namespace Alien_apps
 
                                     riempiBufferCMD(ref Buff, pCmd, ByteToSend);
 
-                                    // The offset val32 goes big-endian into the bytes at the
-                                    // indices named USBCOM_WRITE_GIF_BUTTON_1_SKIN_0 (high byte)
-                                    // to USBCOM_WRITE_GIF_BUTTON_4_SKIN_0 (low byte). For the
-                                    // second request in the example, val32 = 500 = 0x01F4, so the
-                                    // high two bytes are 0, then 0x01, then 0xF4.
-                                    Buff[USBCOM_WRITE_GIF_BUTTON_4_SKIN_0] = (byte)val32;
-                                    Buff[USBCOM_WRITE_GIF_BUTTON_3_SKIN_0] = (byte)(val32 >> 8);
-                                    Buff[USBCOM_WRITE_GIF_BUTTON_2_SKIN_0] = (byte)(val32 >> 16);
-                                    Buff[USBCOM_WRITE_GIF_BUTTON_1_SKIN_0] = (byte)(val32 >> 24);
+                                    // The offset val32 goes big-endian into bytes 12 (high byte)
+                                    // to 15 (low byte). For the second request in the example,
+                                    // val32 = 500 = 0x01F4, so the high two bytes are 0, then
+                                    // 0x01, then 0xF4.
+                                    Buff[15] = (byte)val32;
+                                    Buff[14] = (byte)(val32 >> 8);
+                                    Buff[13] = (byte)(val32 >> 16);
+                                    Buff[12] = (byte)(val32 >> 24);
                                     
                                     // Wraps on the last request; the loop then ends, so the value
                                     // is not used.
@@ -1150,10 +1146,10 @@ namespace Alien_apps
 
                                     // The offset bytes are zeroed, so the device reads from the
                                     // start of the file.
-                                    Buff[USBCOM_WRITE_GIF_BUTTON_4_SKIN_0] = 0;
-                                    Buff[USBCOM_WRITE_GIF_BUTTON_3_SKIN_0] = 0;
-                                    Buff[USBCOM_WRITE_GIF_BUTTON_2_SKIN_0] = 0;
-                                    Buff[USBCOM_WRITE_GIF_BUTTON_1_SKIN_0] = 0;
+                                    Buff[15] = 0;
+                                    Buff[14] = 0;
+                                    Buff[13] = 0;
+                                    Buff[12] = 0;
 
                                     riempiBufferCRC(ref Buff);
                                     classComUSB.Write(Buff, USB_XOR);
@@ -1180,7 +1176,7 @@ namespace Alien_apps
                                         return bFlowOk;
                                     }
                                     
-                                    System.Threading.Thread.Sleep(USBCOM_WRITE_GIF_NOTA_MUSICALE);
+                                    System.Threading.Thread.Sleep(100);
                             }
                             // Reached only when no exception occurred and every reply passed its
                             // check.
