@@ -85,11 +85,11 @@ public partial class Living_Alien : Form
         // Stays false in manual mode until the sends run, so a comboBox1 index other than 0 or 1
         // matches no case in the send switch and leads to the early return.
         bool flag4 = false;
-        byte[] filebuffer2 = new byte[512];
+        byte[] filebuffer2 = new byte[pktLen];
         // Extra value from Read_Alien_brand. 200 selects the delete_all updaters, values below 200
         // trigger the memory command near the end, and 9999 marks a manual run.
         int num = 0;
-        byte[] array = new byte[512];
+        byte[] array = new byte[pktLen];
         txtInfo.Visible = true;
         num = 0;
         // Manual mode, entered after a previous click could not identify the keypad. num is set to
@@ -103,7 +103,7 @@ public partial class Living_Alien : Form
         {
             // Probe with the USBCOM_KNOCK_KNOCK code and an empty 512-byte buffer. If the keypad
             // does not answer, nothing else is attempted.
-            if (!InviaFile(65530, filebuffer2, progressBar4, display_bar: true))
+            if (!InviaFile(USBCOM_KNOCK_KNOCK, filebuffer2, progressBar4, display_bar: true))
             {
                 lblModello.Hide();
                 comboBox1.Hide();
@@ -409,18 +409,18 @@ public partial class Living_Alien : Form
         switch (data_buffer3)
         {
             case 0:
-                flag4 = InviaFile(0, is_updater_S_encrypt!, progressBar1, display_bar: true);
+                flag4 = InviaFile(USBCOM_WRITE_BOOTLOADER, is_updater_S_encrypt, progressBar1, display_bar: true);
                 if (flag4)
                 {
-                    flag4 = InviaFile(1, is_fw_S_encrypt!, progressBar4, display_bar: true);
+                    flag4 = InviaFile(USBCOM_WRITE_NEW_FIRMWARE, is_fw_S_encrypt, progressBar4, display_bar: true);
                 }
 
                 break;
             case 1:
-                flag4 = InviaFile(0, is_updater_G_encrypt!, progressBar1, display_bar: true);
+                flag4 = InviaFile(USBCOM_WRITE_BOOTLOADER, is_updater_G_encrypt, progressBar1, display_bar: true);
                 if (flag4)
                 {
-                    flag4 = InviaFile(1, is_fw_G_encrypt!, progressBar4, display_bar: true);
+                    flag4 = InviaFile(USBCOM_WRITE_NEW_FIRMWARE, is_fw_G_encrypt, progressBar4, display_bar: true);
                 }
 
                 break;
@@ -443,7 +443,7 @@ public partial class Living_Alien : Form
         txtInfo.Select(txtInfo.Text.Length, 0);
         txtInfo.ScrollToCaret();
         txtInfo.Refresh();
-        filebuffer2 = new byte[512];
+        filebuffer2 = new byte[pktLen];
         Thread.Sleep(20000);
         byte b = 0;
         byte b2 = 0;
@@ -452,7 +452,7 @@ public partial class Living_Alien : Form
         // misses, and b2 gives up after 240 misses. The 240th miss breaks before sleeping, so the
         // wait is about 20 s plus 239 one-second pauses plus the probe times. Application.DoEvents
         // lets the window process messages between tries.
-        while (!InviaFile(65530, filebuffer2, progressBar4, display_bar: false))
+        while (!InviaFile(USBCOM_KNOCK_KNOCK, filebuffer2, progressBar4, display_bar: false))
         {
             Application.DoEvents();
             txtInfo.Text = txtInfo.Text + "." + Environment.NewLine;
@@ -508,7 +508,7 @@ public partial class Living_Alien : Form
 
         // USBCOM_RESET_ALIEN with an empty 512-byte buffer. Its result is not checked, and the
         // 7-second sleep gives the keypad time before the next commands.
-        InviaFile(65529, array, progressBar1, display_bar: false);
+        InviaFile(USBCOM_RESET_ALIEN, array, progressBar1, display_bar: false);
         Thread.Sleep(7000);
         flag = true;
         // The memory command runs for manual runs (9999) and for any num below 200. When num is
@@ -516,11 +516,11 @@ public partial class Living_Alien : Form
         // the image sends together decide the final message.
         if (num == 9999)
         {
-            flag = Write_d_Alien_CMD(33796, 1u, 0u, ref s, ref data_buffer2);
+            flag = Write_d_Alien_CMD(USBCOM_WRITE_RESET_SVMEMO, 1, 0, ref s, ref data_buffer2);
         }
         else if (num < 200)
         {
-            flag = Write_d_Alien_CMD(33796, 1u, 0u, ref s, ref data_buffer2);
+            flag = Write_d_Alien_CMD(USBCOM_WRITE_RESET_SVMEMO, 1, 0, ref s, ref data_buffer2);
         }
 
         flag4 = InviaNuoviFile();
@@ -617,7 +617,7 @@ public partial class Living_Alien : Form
             data = File.ReadAllBytes("stringhe_alien_SIM.bin");
         }
 
-        result = InviaFile(92, data!, progressBar1, display_bar: true);
+        result = InviaFile(USBCOM_WRITE_LANGUAGES, data, progressBar1, display_bar: true);
         return result;
     }
 
@@ -639,7 +639,7 @@ public partial class Living_Alien : Form
         byte[] icon_6 = File.ReadAllBytes("30_nota_musicale.gif");
         byte[] icon_7 = File.ReadAllBytes("31_selezionato.gif");
         byte[] icon_8 = File.ReadAllBytes("32_annullato.gif");
-        result = InviaFile(93, startImageFile, progressBar1, display_bar: true);
+        result = InviaFile(USBCOM_WRITE_GIF_TAST_LOCKED, startImageFile, progressBar1, display_bar: true);
         if (!result)
         {
             return false;
@@ -649,7 +649,7 @@ public partial class Living_Alien : Form
         txtInfo.Select(txtInfo.Text.Length, 0);
         txtInfo.ScrollToCaret();
         txtInfo.Refresh();
-        result = InviaFile(94, verifyImageFile, progressBar1, display_bar: true);
+        result = InviaFile(USBCOM_WRITE_GIF_PROXI_LOCKED, verifyImageFile, progressBar1, display_bar: true);
         if (!result)
         {
             return false;
@@ -659,7 +659,7 @@ public partial class Living_Alien : Form
         txtInfo.Select(txtInfo.Text.Length, 0);
         txtInfo.ScrollToCaret();
         txtInfo.Refresh();
-        result = InviaFile(95, icon_1, progressBar1, display_bar: true);
+        result = InviaFile(USBCOM_WRITE_BMP_SIAIP_NEXUS, icon_1, progressBar1, display_bar: true);
         if (!result)
         {
             return false;
@@ -669,7 +669,7 @@ public partial class Living_Alien : Form
         txtInfo.Select(txtInfo.Text.Length, 0);
         txtInfo.ScrollToCaret();
         txtInfo.Refresh();
-        result = InviaFile(96, icon_2, progressBar1, display_bar: true);
+        result = InviaFile(USBCOM_WRITE_BMP_SMS_OUTGOING, icon_2, progressBar1, display_bar: true);
         if (!result)
         {
             return false;
@@ -679,7 +679,7 @@ public partial class Living_Alien : Form
         txtInfo.Select(txtInfo.Text.Length, 0);
         txtInfo.ScrollToCaret();
         txtInfo.Refresh();
-        result = InviaFile(97, icon_3, progressBar1, display_bar: true);
+        result = InviaFile(USBCOM_WRITE_BMP_CALL_NEXUS, icon_3, progressBar1, display_bar: true);
         if (!result)
         {
             return false;
@@ -689,7 +689,7 @@ public partial class Living_Alien : Form
         txtInfo.Select(txtInfo.Text.Length, 0);
         txtInfo.ScrollToCaret();
         txtInfo.Refresh();
-        result = InviaFile(98, icon_4, progressBar1, display_bar: true);
+        result = InviaFile(USBCOM_WRITE_BMP_CALL_ON_LAN, icon_4, progressBar1, display_bar: true);
         if (!result)
         {
             return false;
@@ -699,7 +699,7 @@ public partial class Living_Alien : Form
         txtInfo.Select(txtInfo.Text.Length, 0);
         txtInfo.ScrollToCaret();
         txtInfo.Refresh();
-        result = InviaFile(99, icon_5, progressBar1, display_bar: true);
+        result = InviaFile(USBCOM_WRITE_GIF_MACCH_FOTOGR, icon_5, progressBar1, display_bar: true);
         if (!result)
         {
             return false;
@@ -709,7 +709,7 @@ public partial class Living_Alien : Form
         txtInfo.Select(txtInfo.Text.Length, 0);
         txtInfo.ScrollToCaret();
         txtInfo.Refresh();
-        result = InviaFile(100, icon_6, progressBar1, display_bar: true);
+        result = InviaFile(USBCOM_WRITE_GIF_NOTA_MUSICALE, icon_6, progressBar1, display_bar: true);
         if (!result)
         {
             return false;
@@ -719,7 +719,7 @@ public partial class Living_Alien : Form
         txtInfo.Select(txtInfo.Text.Length, 0);
         txtInfo.ScrollToCaret();
         txtInfo.Refresh();
-        result = InviaFile(101, icon_7, progressBar1, display_bar: true);
+        result = InviaFile(USBCOM_WRITE_GIF_SELEZIONATO, icon_7, progressBar1, display_bar: true);
         if (!result)
         {
             return false;
@@ -729,7 +729,7 @@ public partial class Living_Alien : Form
         txtInfo.Select(txtInfo.Text.Length, 0);
         txtInfo.ScrollToCaret();
         txtInfo.Refresh();
-        result = InviaFile(102, icon_8, progressBar1, display_bar: true);
+        result = InviaFile(USBCOM_WRITE_GIF_ANNULLATO, icon_8, progressBar1, display_bar: true);
         if (!result)
         {
             return false;
@@ -904,10 +904,10 @@ public partial class Living_Alien : Form
                     USB_XOR = 0;
                     break;
                 case 1:
-                    USB_XOR = 90;
+                    USB_XOR = USB_XOR_LORVIVO;
                     break;
                 case 2:
-                    USB_XOR = 150;
+                    USB_XOR = USB_XOR_BRIROLIX;
                     break;
                 case 3:
                     USB_XOR = 0;
@@ -916,10 +916,10 @@ public partial class Living_Alien : Form
                     USB_XOR = 0;
                     break;
                 case 5:
-                    USB_XOR = 165;
+                    USB_XOR = USB_XOR_BRIRAREN;
                     break;
                 case 6:
-                    USB_XOR = 137;
+                    USB_XOR = USB_XOR_SIM;
                     break;
             }
 
@@ -932,18 +932,18 @@ public partial class Living_Alien : Form
             switch (key_type)
             {
                 case 0:
-                    flag2 = InviaFile(0, is_updater_S_imag!, progressBar1, display_bar: true);
+                    flag2 = InviaFile(USBCOM_WRITE_BOOTLOADER, is_updater_S_imag, progressBar1, display_bar: true);
                     if (flag2)
                     {
-                        flag2 = InviaFile(1, is_fw_S_imag!, progressBar4, display_bar: true);
+                        flag2 = InviaFile(USBCOM_WRITE_NEW_FIRMWARE, is_fw_S_imag, progressBar4, display_bar: true);
                     }
 
                     break;
                 case 1:
-                    flag2 = InviaFile(0, is_updater_G_imag!, progressBar1, display_bar: true);
+                    flag2 = InviaFile(USBCOM_WRITE_BOOTLOADER, is_updater_G_imag, progressBar1, display_bar: true);
                     if (flag2)
                     {
-                        flag2 = InviaFile(1, is_fw_G_imag!, progressBar4, display_bar: true);
+                        flag2 = InviaFile(USBCOM_WRITE_NEW_FIRMWARE, is_fw_G_imag, progressBar4, display_bar: true);
                     }
 
                     break;
@@ -961,7 +961,7 @@ public partial class Living_Alien : Form
                 txtInfo.Select(txtInfo.Text.Length, 0);
                 txtInfo.ScrollToCaret();
                 txtInfo.Refresh();
-                filebuffer = new byte[512];
+                filebuffer = new byte[pktLen];
                 // Shorter pause than the update handler's 20 seconds before the first probe.
                 Thread.Sleep(7000);
                 byte b = 0;
@@ -977,10 +977,10 @@ public partial class Living_Alien : Form
                         USB_XOR = 0;
                         break;
                     case 1:
-                        USB_XOR = 90;
+                        USB_XOR = USB_XOR_LORVIVO;
                         break;
                     case 2:
-                        USB_XOR = 150;
+                        USB_XOR = USB_XOR_BRIROLIX;
                         break;
                     case 3:
                         USB_XOR = 0;
@@ -989,16 +989,16 @@ public partial class Living_Alien : Form
                         USB_XOR = 0;
                         break;
                     case 5:
-                        USB_XOR = 165;
+                        USB_XOR = USB_XOR_BRIRAREN;
                         break;
                     case 6:
-                        USB_XOR = 137;
+                        USB_XOR = USB_XOR_SIM;
                         break;
                 }
 
                 // Same retry loop as the update handler: a dot per miss, the waiting message every
                 // 10 misses, and a stop after 240 misses.
-                while (!InviaFile(65530, filebuffer, progressBar4, display_bar: false))
+                while (!InviaFile(USBCOM_KNOCK_KNOCK, filebuffer, progressBar4, display_bar: false))
                 {
                     Application.DoEvents();
                     txtInfo.Text = txtInfo.Text + "." + Environment.NewLine;

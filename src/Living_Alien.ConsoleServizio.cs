@@ -221,7 +221,7 @@ namespace Alien_apps
             else
             {
                 // Second probe, reached only because the first read failed.
-                USB_XOR = 0x96;
+                USB_XOR = USB_XOR_BRIROLIX;
                 btmp = Read_d_Alien_CMD(USBCOM_READ_ALIEN_VERSIONE, 240, 0, ref sRet, ref bRet); 
                 if (btmp)
                 {
@@ -303,7 +303,7 @@ namespace Alien_apps
                             {
                                 // Sixth probe, with the same byte-6 markers and version positions
                                 // as the first; a match reports brand 5.
-                                USB_XOR = 0xA5;
+                                USB_XOR = USB_XOR_BRIRAREN;
                                 btmp = Read_d_Alien_CMD(USBCOM_READ_ALIEN_VERSIONE, 240, 0, ref sRet, ref bRet); 
                                 if (btmp)
                                 {
@@ -325,7 +325,7 @@ namespace Alien_apps
                                     // Last probe. The marker is at byte 9 and the version takes
                                     // its last digit from byte 16; if this read also fails, btmp
                                     // is false and every output keeps its starting value.
-                                    USB_XOR = 0x89;
+                                    USB_XOR = USB_XOR_SIM;
                                     btmp = Read_d_Alien_CMD(USBCOM_READ_ALIEN_VERSIONE, 240, 0, ref sRet, ref bRet);
                                     if (btmp)
                                     {

@@ -302,11 +302,12 @@ namespace Alien_apps
             progressBar2.Value = 0;
             progressBar2.Visible = true;
 
-            // Picks the first page's command code from iSkin. Skin 1 starts at 2, skin 2 at
-            // USBCOM_WRITE_MAIN_BUTTON_0_SKIN_1, and any other value at
+            // Picks the first page's command code from iSkin. Skin 1 starts at
+            // USBCOM_WRITE_MAIN_BUTTON_0_SKIN_0, skin 2 at USBCOM_WRITE_MAIN_BUTTON_0_SKIN_1, and
+            // any other value at
             // USBCOM_WRITE_MAIN_BUTTON_0_SKIN_2. For example, with iSkin 2 and nPag 3, the image
             // goes to MAIN_BUTTON_0_SKIN_1+3 and its GIF to MAIN_BUTTON_0_SKIN_1+12.
-            if (iSkin == 1) iSkinItem = 2;
+            if (iSkin == 1) iSkinItem = USBCOM_WRITE_MAIN_BUTTON_0_SKIN_0;
             else if (iSkin == 2) iSkinItem = (int)USBCOM_WRITE_MAIN_BUTTON_0_SKIN_1;
             else iSkinItem = (int)USBCOM_WRITE_MAIN_BUTTON_0_SKIN_2;
 
@@ -376,7 +377,7 @@ namespace Alien_apps
         /// </summary>
         private void btnInvia_Click(object sender, EventArgs e)
         {
-            Byte[] data = new Byte[512];
+            Byte[] data = new Byte[pktLen];
 
             //INVIA SKIN
             InviaSkin_S();
@@ -408,9 +409,9 @@ namespace Alien_apps
             progressBar2.Value = 0;
             progressBar2.Visible = true;
 
-            // Same base-code choice as the control-panel version: 2 for skin 1, the SKIN_1
-            // constant for skin 2, and SKIN_2 for anything else.
-            if (iSkin == 1) iSkinItem = 2;
+            // Same base-code choice as the control-panel version: the SKIN_0 constant for skin 1,
+            // SKIN_1 for skin 2, and SKIN_2 for anything else.
+            if (iSkin == 1) iSkinItem = USBCOM_WRITE_MAIN_BUTTON_0_SKIN_0;
             else if (iSkin == 2) iSkinItem = (int)USBCOM_WRITE_MAIN_BUTTON_0_SKIN_1;
             else iSkinItem = (int)USBCOM_WRITE_MAIN_BUTTON_0_SKIN_2;
 
@@ -477,7 +478,7 @@ namespace Alien_apps
         /// </summary>
         private void btnInvia_G_Click(object sender, EventArgs e)
         {
-            Byte[] data = new Byte[512];
+            Byte[] data = new Byte[pktLen];
 
             //INVIA SKIN
             InviaSkin_G();
@@ -501,7 +502,7 @@ namespace Alien_apps
             Byte[] data;
             Byte[] datiLingua = null;
 
-            data = new Byte[512];
+            data = new Byte[pktLen];
             //CARICO LE LINGUE
 
             progressBar2.Maximum = 3;
@@ -591,7 +592,7 @@ namespace Alien_apps
         /// </summary>
         private void btnIcone_Click(object sender, EventArgs e)
         {
-            Byte[] data = new Byte[512];
+            Byte[] data = new Byte[pktLen];
             ////Invia icone caldaia, riscaldamento e clima
             bool ret = InviaAltreIcone();
             InviaFile((int)USBCOM_RESET_ALIEN, data, progressBar1, false);

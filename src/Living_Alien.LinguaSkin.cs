@@ -596,16 +596,13 @@ namespace Alien_apps
                 case 0:  // pulsante 0:
                     switch (Skin)
                     {
-                        // For keys 0 to 7, theme 1 returns the literals 2 to 9, one per key, in
-                        // place of a named constant.
+                        // Theme numbers are one-based and the constant names zero-based: theme 1
+                        // returns the _SKIN_0 constant, theme 2 _SKIN_1 and theme 3 _SKIN_2.
                         case 1:
-                            iCmd = 2;
+                            iCmd = USBCOM_WRITE_MAIN_BUTTON_0_SKIN_0;
                             break;
 
                         case 2:
-                            // For keys, theme numbers are shifted by one against the constant
-                            // names: theme 2 returns the _SKIN_1 constant and theme 3 the _SKIN_2
-                            // one.
                             iCmd = USBCOM_WRITE_MAIN_BUTTON_0_SKIN_1;
                             break;
 
@@ -618,7 +615,7 @@ namespace Alien_apps
                     switch (Skin)
                     {
                         case 1:
-                            iCmd = 3;
+                            iCmd = USBCOM_WRITE_MAIN_BUTTON_1_SKIN_0;
                             break;
                         case 2:
                             iCmd = USBCOM_WRITE_MAIN_BUTTON_1_SKIN_1;
@@ -632,7 +629,7 @@ namespace Alien_apps
                     switch (Skin)
                     {
                         case 1:
-                            iCmd = 4;
+                            iCmd = USBCOM_WRITE_MAIN_BUTTON_2_SKIN_0;
                             break;
                         case 2:
                             iCmd = USBCOM_WRITE_MAIN_BUTTON_2_SKIN_1;
@@ -646,7 +643,7 @@ namespace Alien_apps
                     switch (Skin)
                     {
                         case 1:
-                            iCmd = 5;
+                            iCmd = USBCOM_WRITE_MAIN_BUTTON_3_SKIN_0;
                             break;
                         case 2:
                             iCmd = USBCOM_WRITE_MAIN_BUTTON_3_SKIN_1;
@@ -660,7 +657,7 @@ namespace Alien_apps
                     switch (Skin)
                     {
                         case 1:
-                            iCmd = 6;
+                            iCmd = USBCOM_WRITE_MAIN_BUTTON_4_SKIN_0;
                             break;
                         case 2:
                             iCmd = USBCOM_WRITE_MAIN_BUTTON_4_SKIN_1;
@@ -674,7 +671,7 @@ namespace Alien_apps
                     switch (Skin)
                     {
                         case 1:
-                            iCmd = 7;
+                            iCmd = USBCOM_WRITE_MAIN_BUTTON_5_SKIN_0;
                             break;
                         case 2:
                             iCmd = USBCOM_WRITE_MAIN_BUTTON_5_SKIN_1;
@@ -688,7 +685,7 @@ namespace Alien_apps
                     switch (Skin)
                     {
                         case 1:
-                            iCmd = 8;
+                            iCmd = USBCOM_WRITE_MAIN_BUTTON_6_SKIN_0;
                             break;
                         case 2:
                             iCmd = USBCOM_WRITE_MAIN_BUTTON_6_SKIN_1;
@@ -702,7 +699,7 @@ namespace Alien_apps
                     switch (Skin)
                     {
                         case 1:
-                            iCmd = 9;
+                            iCmd = USBCOM_WRITE_MAIN_BUTTON_7_SKIN_0;
                             break;
                         case 2:
                             iCmd = USBCOM_WRITE_MAIN_BUTTON_7_SKIN_1;
@@ -803,9 +800,7 @@ namespace Alien_apps
                     switch (Skin)
                     {
                         case 1:
-                            // Context 14 with theme 1 returns the literal 16 instead of a _SKIN_0
-                            // constant.
-                            iCmd = 16;
+                            iCmd = USBCOM_WRITE_GIF_BUTTON_5_SKIN_0;
                             break;
                         case 2:
                             iCmd = USBCOM_WRITE_GIF_BUTTON_5_SKIN_1;
@@ -900,10 +895,10 @@ namespace Alien_apps
                 case 26:  // contesto
                     iCmd = USBCOM_WRITE_FONT_3_GREEK;
                     break;
-                // Context 27 returns the literal 1 and context 28 returns USBCOM_KNOCK_KNOCK;
-                // neither depends on Skin.
+                // Context 27 returns USBCOM_WRITE_NEW_FIRMWARE and context 28 returns
+                // USBCOM_KNOCK_KNOCK; neither depends on Skin.
                 case 27: // contesto
-                    iCmd = 1;
+                    iCmd = USBCOM_WRITE_NEW_FIRMWARE;
                     break;
                 case 28: // contesto
                     iCmd = USBCOM_KNOCK_KNOCK;

@@ -84,7 +84,7 @@ namespace Alien_apps
             }
             else if (comboBox3.SelectedIndex == 2)
             {
-                USB_XOR = 150;
+                USB_XOR = USB_XOR_BRIROLIX;
                 costruttore = 2;
             }
             else if (comboBox3.SelectedIndex == 1)
@@ -104,12 +104,12 @@ namespace Alien_apps
             }
             else if (comboBox3.SelectedIndex == 5)
             {
-                USB_XOR = 165;
+                USB_XOR = USB_XOR_BRIRAREN;
                 costruttore = 5;
             }
             else if (comboBox3.SelectedIndex == 6)
             {
-                USB_XOR = 137;
+                USB_XOR = USB_XOR_SIM;
                 costruttore = 6;
             }
 
@@ -123,12 +123,12 @@ namespace Alien_apps
         private void comboBox4_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (comboBox4.SelectedIndex == 0) USB_XOR = 0;
-            else if (comboBox4.SelectedIndex == 2) USB_XOR = 150;
+            else if (comboBox4.SelectedIndex == 2) USB_XOR = USB_XOR_BRIROLIX;
             else if (comboBox4.SelectedIndex == 1) USB_XOR = USB_XOR_LORVIVO;
             else if (comboBox4.SelectedIndex == 3) USB_XOR = 0;
             else if (comboBox4.SelectedIndex == 4) USB_XOR = 0;
-            else if (comboBox4.SelectedIndex == 5) USB_XOR = 165;
-            else if (comboBox4.SelectedIndex == 6) USB_XOR = 137;
+            else if (comboBox4.SelectedIndex == 5) USB_XOR = USB_XOR_BRIRAREN;
+            else if (comboBox4.SelectedIndex == 6) USB_XOR = USB_XOR_SIM;
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace Alien_apps
             }
             else if (comboBox5.SelectedIndex == 2)
             {
-                USB_XOR = 150;
+                USB_XOR = USB_XOR_BRIROLIX;
                 label7.Text = "SICURIT";
                 costruttore = 2;
             }
@@ -169,13 +169,13 @@ namespace Alien_apps
             }
             else if (comboBox5.SelectedIndex == 5)
             {
-                USB_XOR = 165;
+                USB_XOR = USB_XOR_BRIRAREN;
                 label7.Text = "ALLSYSTEM";
                 costruttore = 5;
             }
             else if (comboBox5.SelectedIndex == 6)
             {
-                USB_XOR = 137;
+                USB_XOR = USB_XOR_SIM;
                 label7.Text = "SIM";
                 costruttore = 6;
             }

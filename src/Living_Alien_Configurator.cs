@@ -186,10 +186,10 @@ namespace Alien_apps
         /// <summary>
         /// Maps a command or content code to the largest payload the device accepts and returns
         /// false, with a message in msg, when FileLen is over it or the code is unknown.
-        /// USBCOM_RESET_ALIEN and 0xfffa skip the size check and always pass. Most limits are 4
-        /// bytes below a round size, for example 12288 - 4 = 12284 and 4096 - 4 = 4092, matching
-        /// the 4-byte length field InviaFile puts in front of multi-packet data; the firmware limit
-        /// of 524288 has no such reduction.
+        /// USBCOM_RESET_ALIEN and USBCOM_KNOCK_KNOCK skip the size check and always pass. Most
+        /// limits are 4 bytes below a round size, for example 12288 - 4 = 12284 and 4096 - 4 =
+        /// 4092, matching the 4-byte length field InviaFile puts in front of multi-packet data; the
+        /// firmware limit of 524288 has no such reduction.
         /// </summary>
         private bool VerificaDimensioniFile(int Contesto, int FileLen, ref string msg)
         { 
@@ -376,7 +376,7 @@ namespace Alien_apps
                             break;
                         }
                     // Reset ALIEN:
-                    case USBCOM_RESET_ALIEN: case 0xfffa:
+                    case USBCOM_RESET_ALIEN: case USBCOM_KNOCK_KNOCK:
                         { break; }
                     // Configurazioni ulteriori:            
                     case 0x0041: case 0x0042: case 0x0043: 
