@@ -72,38 +72,38 @@ public partial class Living_Alien : Form
     /// </summary>
     private void btnAggiornaFirmware_Click(object sender, EventArgs e)
     {
-        string? s = "";
+        string? sRet = "";
         string header_com = "";
-        byte data_buffer = 0;
-        byte[] data_buffer2 = null;
-        byte paneluiG = 0;
+        byte brand = 0;
+        byte[] bRet = null;
+        byte esitoVerifica = 0;
         // Model number, where 0 selects the S images and 1 the G images. Detection fills it, or
         // comboBox1 supplies it in manual mode.
-        int data_buffer3 = 0;
-        bool flag = true;
-        bool flag2 = false;
+        int tipotast = 0;
+        bool bMemoriaOk = true;
+        bool bRiconnessa = false;
         // Stays false in manual mode until the sends run, so a comboBox1 index other than 0 or 1
         // matches no case in the send switch and leads to the early return.
-        bool flag4 = false;
-        byte[] filebuffer2 = new byte[pktLen];
+        bool bRetOk = false;
+        byte[] PacketKnock = new byte[pktLen];
         // Extra value from Read_Alien_brand. 200 selects the delete_all updaters, values below 200
         // trigger the memory command near the end, and 9999 marks a manual run.
-        int num = 0;
-        byte[] array = new byte[pktLen];
+        int vers = 0;
+        byte[] PacketReset = new byte[pktLen];
         txtInfo.Visible = true;
-        num = 0;
-        // Manual mode, entered after a previous click could not identify the keypad. num is set to
+        vers = 0;
+        // Manual mode, entered after a previous click could not identify the keypad. vers is set to
         // 9999 so the later memory-command step still runs.
         if (sel_tastiera_manuale != 0)
         {
-            num = 9999;
-            data_buffer3 = comboBox1.SelectedIndex;
+            vers = 9999;
+            tipotast = comboBox1.SelectedIndex;
         }
         else
         {
             // Probe with the USBCOM_KNOCK_KNOCK code and an empty 512-byte buffer. If the keypad
             // does not answer, nothing else is attempted.
-            if (!InviaFile(USBCOM_KNOCK_KNOCK, filebuffer2, progressBar4, display_bar: true))
+            if (!InviaFile(USBCOM_KNOCK_KNOCK, PacketKnock, progressBar4, display_bar: true))
             {
                 lblModello.Hide();
                 comboBox1.Hide();
@@ -111,74 +111,74 @@ public partial class Living_Alien : Form
                 return;
             }
 
-            // paneluiG is the detection verdict: 0 proceed, 1 keypad found but not updatable with
-            // this brand, 2 keypad not identified so the user must choose the model.
-            paneluiG = 0;
-            data_buffer3 = 255;
-            data_buffer = byte.MaxValue;
+            // esitoVerifica is the detection verdict: 0 proceed, 1 keypad found but not updatable
+            // with this brand, 2 keypad not identified so the user must choose the model.
+            esitoVerifica = 0;
+            tipotast = 255;
+            brand = BRAND_VOID;
             // The three values are preset to 255 so that a call that leaves them untouched fails
             // the check below.
-            flag4 = Read_Alien_brand(ref data_buffer, ref data_buffer3, ref num);
+            bRetOk = Read_Alien_brand(ref brand, ref tipotast, ref vers);
             // Overrides the reported brand, so with costruttore 3 any keypad is treated as brand
             // 3.
             if (costruttore == 3)
             {
-                data_buffer = 3;
+                brand = 3;
             }
 
             // Brand k is accepted when the keypad reports k and either comboBox5 or costruttore
             // equals k. For example, comboBox5 at 1, costruttore 0 and a keypad reporting 1 pass.
             // A keypad reporting 2 with comboBox5 at 0 and costruttore 0 falls to the final else
             // and is refused.
-            if (flag4 && data_buffer != byte.MaxValue && data_buffer3 < 2)
+            if (bRetOk && brand != BRAND_VOID && tipotast < 2)
             {
-                if ((comboBox5.SelectedIndex == 0 || costruttore == 0) && data_buffer == 0)
+                if ((comboBox5.SelectedIndex == 0 || costruttore == 0) && brand == 0)
                 {
-                    paneluiG = 0;
+                    esitoVerifica = 0;
                 }
-                else if ((comboBox5.SelectedIndex == 2 || costruttore == 2) && data_buffer == 2)
+                else if ((comboBox5.SelectedIndex == 2 || costruttore == 2) && brand == 2)
                 {
-                    paneluiG = 0;
+                    esitoVerifica = 0;
                     // Brand 2 is accepted only for model 0; a model 1 keypad of that brand is
                     // refused as not updatable.
-                    if (data_buffer3 == 1)
+                    if (tipotast == 1)
                     {
-                        paneluiG = 1;
+                        esitoVerifica = 1;
                     }
                 }
-                else if ((comboBox5.SelectedIndex == 1 || costruttore == 1) && data_buffer == 1)
+                else if ((comboBox5.SelectedIndex == 1 || costruttore == 1) && brand == 1)
                 {
-                    paneluiG = 0;
+                    esitoVerifica = 0;
                 }
-                else if ((comboBox5.SelectedIndex == 3 || costruttore == 3) && data_buffer == 3)
+                else if ((comboBox5.SelectedIndex == 3 || costruttore == 3) && brand == 3)
                 {
-                    paneluiG = 0;
+                    esitoVerifica = 0;
                 }
-                else if ((comboBox5.SelectedIndex == 4 || costruttore == 4) && data_buffer == 4)
+                else if ((comboBox5.SelectedIndex == 4 || costruttore == 4) && brand == 4)
                 {
-                    paneluiG = 0;
+                    esitoVerifica = 0;
                 }
-                else if ((comboBox5.SelectedIndex == 5 || costruttore == 5) && data_buffer == 5)
+                else if ((comboBox5.SelectedIndex == 5 || costruttore == 5) && brand == 5)
                 {
-                    paneluiG = 0;
+                    esitoVerifica = 0;
                 }
-                else if ((comboBox5.SelectedIndex == 6 || costruttore == 6) && data_buffer == 6)
+                else if ((comboBox5.SelectedIndex == 6 || costruttore == 6) && brand == 6)
                 {
-                    paneluiG = 0;
+                    esitoVerifica = 0;
                 }
                 else
                 {
-                    paneluiG = 1;
+                    esitoVerifica = 1;
                 }
             }
             else
             {
                 // Failed read, unknown brand or a model number of 2 or more all lead to manual
                 // selection.
-                paneluiG = 2;
+                esitoVerifica = 2;
             }
 
-            if (paneluiG == 1)
+            if (esitoVerifica == 1)
             {
                 lblModello.Hide();
                 comboBox1.Hide();
@@ -191,7 +191,7 @@ public partial class Living_Alien : Form
 
             // Arms manual mode and shows comboBox1, so the user picks S or G and clicks again.
             // That next click skips the probe and detection entirely.
-            if (paneluiG == 2)
+            if (esitoVerifica == 2)
             {
                 txtInfo.Text = "";
                 progressBar1.Visible = false;
@@ -242,16 +242,16 @@ public partial class Living_Alien : Form
         Class_updater_S_encrypt_SIM class_updater_S_encrypt_SIM = new Class_updater_S_encrypt_SIM();
         Class_updater_G_encrypt_SIM class_updater_G_encrypt_SIM = new Class_updater_G_encrypt_SIM();
         // Image choice by comboBox5. For indices 0, 3, 4 and 5 the updater is the standard one or,
-        // when num is 200, the delete_all one, and the firmware is brand specific. Indices 1 and 6
+        // when vers is 200, the delete_all one, and the firmware is brand specific. Indices 1 and 6
         // have their own updaters. Index 2 fills only the S pair and sets a header only for model
         // 0.
         if (comboBox5.SelectedIndex == 0)
         {
-            // With TO_BE_EM4100 set, the num 200 check is not applied, so the standard updaters
+            // With TO_BE_EM4100 set, the vers 200 check is not applied, so the standard updaters
             // are always used here.
             if (TO_BE_EM4100 == 0)
             {
-                if (num == 200)
+                if (vers == 200)
                 {
                     is_updater_S_encrypt = class_updater_S_encrypt_delete_all.updater_S_encrypt_delete_all;
                     is_updater_G_encrypt = class_updater_G_encrypt_delete_all.updater_G_encrypt_delete_all;
@@ -264,7 +264,7 @@ public partial class Living_Alien : Form
 
                 is_fw_S_encrypt = class_fw_S_encrypt.fw_S_encrypt;
                 is_fw_G_encrypt = class_fw_G_encrypt.fw_G_encrypt;
-                if (data_buffer3 == 0)
+                if (tipotast == 0)
                 {
                     header_com = " Alien S ";
                 }
@@ -279,7 +279,7 @@ public partial class Living_Alien : Form
                 is_updater_G_encrypt = class_updater_G_encrypt.updater_G_encrypt;
                 is_fw_S_encrypt = class_fw_S_encrypt_EM4100.fw_S_encrypt_EM4100;
                 is_fw_G_encrypt = class_fw_G_encrypt_EM4100.fw_G_encrypt_EM4100;
-                if (data_buffer3 == 0)
+                if (tipotast == 0)
                 {
                     header_com = " Alien S ";
                 }
@@ -293,7 +293,7 @@ public partial class Living_Alien : Form
         {
             is_fw_S_encrypt = class_fw_S_encrypt_BRIROLIX.fw_S_encrypt_BRIROLIX;
             is_updater_S_encrypt = class_updater_S_encrypt_BRIROLIX.updater_S_encrypt_BRIROLIX;
-            if (data_buffer3 == 0)
+            if (tipotast == 0)
             {
                 header_com = " PROGRESS ";
             }
@@ -304,7 +304,7 @@ public partial class Living_Alien : Form
             is_fw_G_encrypt = class_fw_G_encrypt_LORVIVO.fw_G_encrypt_LORVIVO;
             is_updater_S_encrypt = class_updater_S_encrypt_LORVIVO.updater_S_encrypt_LORVIVO;
             is_updater_G_encrypt = class_updater_G_encrypt_LORVIVO.updater_G_encrypt_LORVIVO;
-            if (data_buffer3 == 0)
+            if (tipotast == 0)
             {
                 header_com = " Q_Touch   ";
             }
@@ -315,7 +315,7 @@ public partial class Living_Alien : Form
         }
         else if (comboBox5.SelectedIndex == 3)
         {
-            if (num == 200)
+            if (vers == 200)
             {
                 is_updater_S_encrypt = class_updater_S_encrypt_delete_all.updater_S_encrypt_delete_all;
                 is_updater_G_encrypt = class_updater_G_encrypt_delete_all.updater_G_encrypt_delete_all;
@@ -328,7 +328,7 @@ public partial class Living_Alien : Form
 
             is_fw_S_encrypt = class_fw_S_encrypt_ZENRITRO.fw_S_encrypt_ZENRITRO;
             is_fw_G_encrypt = class_fw_G_encrypt_ZENRITRO.fw_G_encrypt_ZENRITRO;
-            if (data_buffer3 == 0)
+            if (tipotast == 0)
             {
                 header_com = " Alien S ";
             }
@@ -339,7 +339,7 @@ public partial class Living_Alien : Form
         }
         else if (comboBox5.SelectedIndex == 4)
         {
-            if (num == 200)
+            if (vers == 200)
             {
                 is_updater_S_encrypt = class_updater_S_encrypt_delete_all.updater_S_encrypt_delete_all;
                 is_updater_G_encrypt = class_updater_G_encrypt_delete_all.updater_G_encrypt_delete_all;
@@ -352,7 +352,7 @@ public partial class Living_Alien : Form
 
             is_fw_S_encrypt = class_fw_S_encrypt_EM4100.fw_S_encrypt_EM4100;
             is_fw_G_encrypt = class_fw_G_encrypt_EM4100.fw_G_encrypt_EM4100;
-            if (data_buffer3 == 0)
+            if (tipotast == 0)
             {
                 header_com = " Alien S ";
             }
@@ -363,7 +363,7 @@ public partial class Living_Alien : Form
         }
         else if (comboBox5.SelectedIndex == 5)
         {
-            if (num == 200)
+            if (vers == 200)
             {
                 is_updater_S_encrypt = class_updater_S_encrypt_delete_all.updater_S_encrypt_delete_all;
                 is_updater_G_encrypt = class_updater_G_encrypt_delete_all.updater_G_encrypt_delete_all;
@@ -376,7 +376,7 @@ public partial class Living_Alien : Form
 
             is_fw_S_encrypt = class_fw_S_encrypt_BRIRAREN.fw_S_encrypt_BRIRAREN;
             is_fw_G_encrypt = class_fw_G_encrypt_BRIRAREN.fw_G_encrypt_BRIRAREN;
-            if (data_buffer3 == 0)
+            if (tipotast == 0)
             {
                 header_com = " Alien S ";
             }
@@ -391,7 +391,7 @@ public partial class Living_Alien : Form
             is_fw_G_encrypt = class_fw_G_encrypt_SIM.fw_G_encrypt_SIM;
             is_updater_S_encrypt = class_updater_S_encrypt_SIM.updater_S_encrypt_SIM;
             is_updater_G_encrypt = class_updater_G_encrypt_SIM.updater_G_encrypt_SIM;
-            if (data_buffer3 == 0)
+            if (tipotast == 0)
             {
                 header_com = " ProTouch   ";
             }
@@ -406,27 +406,27 @@ public partial class Living_Alien : Form
         label7.Text += header_com;
         // Updater first with code 0, firmware second with code 1. The firmware is sent only if the
         // updater send returned true.
-        switch (data_buffer3)
+        switch (tipotast)
         {
             case 0:
-                flag4 = InviaFile(USBCOM_WRITE_BOOTLOADER, is_updater_S_encrypt, progressBar1, display_bar: true);
-                if (flag4)
+                bRetOk = InviaFile(USBCOM_WRITE_BOOTLOADER, is_updater_S_encrypt, progressBar1, display_bar: true);
+                if (bRetOk)
                 {
-                    flag4 = InviaFile(USBCOM_WRITE_NEW_FIRMWARE, is_fw_S_encrypt, progressBar4, display_bar: true);
+                    bRetOk = InviaFile(USBCOM_WRITE_NEW_FIRMWARE, is_fw_S_encrypt, progressBar4, display_bar: true);
                 }
 
                 break;
             case 1:
-                flag4 = InviaFile(USBCOM_WRITE_BOOTLOADER, is_updater_G_encrypt, progressBar1, display_bar: true);
-                if (flag4)
+                bRetOk = InviaFile(USBCOM_WRITE_BOOTLOADER, is_updater_G_encrypt, progressBar1, display_bar: true);
+                if (bRetOk)
                 {
-                    flag4 = InviaFile(USBCOM_WRITE_NEW_FIRMWARE, is_fw_G_encrypt, progressBar4, display_bar: true);
+                    bRetOk = InviaFile(USBCOM_WRITE_NEW_FIRMWARE, is_fw_G_encrypt, progressBar4, display_bar: true);
                 }
 
                 break;
         }
 
-        if (!flag4)
+        if (!bRetOk)
         {
             lblModello.Hide();
             comboBox1.Hide();
@@ -443,43 +443,44 @@ public partial class Living_Alien : Form
         txtInfo.Select(txtInfo.Text.Length, 0);
         txtInfo.ScrollToCaret();
         txtInfo.Refresh();
-        filebuffer2 = new byte[pktLen];
+        PacketKnock = new byte[pktLen];
         Thread.Sleep(20000);
-        byte b = 0;
-        byte b2 = 0;
-        flag2 = true;
-        // Repeats the knock probe about once a second. b reprints the waiting message every 10
-        // misses, and b2 gives up after 240 misses. The 240th miss breaks before sleeping, so the
-        // wait is about 20 s plus 239 one-second pauses plus the probe times. Application.DoEvents
+        byte cMessaggio = 0;
+        byte cTentativi = 0;
+        bRiconnessa = true;
+        // Repeats the knock probe about once a second. cMessaggio reprints the waiting message
+        // every 10 misses, and cTentativi gives up after 240 misses. The 240th miss breaks before
+        // sleeping, so the wait is about 20 s plus 239 one-second pauses plus the probe times.
+        // Application.DoEvents
         // lets the window process messages between tries.
-        while (!InviaFile(USBCOM_KNOCK_KNOCK, filebuffer2, progressBar4, display_bar: false))
+        while (!InviaFile(USBCOM_KNOCK_KNOCK, PacketKnock, progressBar4, display_bar: false))
         {
             Application.DoEvents();
             txtInfo.Text = txtInfo.Text + "." + Environment.NewLine;
             txtInfo.Select(txtInfo.Text.Length, 0);
             txtInfo.ScrollToCaret();
             txtInfo.Refresh();
-            b++;
-            b2++;
-            if (b == 10)
+            cMessaggio++;
+            cTentativi++;
+            if (cMessaggio == 10)
             {
                 txtInfo.Text = txtInfo.Text + sMsgAttesaRisposta + Environment.NewLine;
                 txtInfo.Select(txtInfo.Text.Length, 0);
                 txtInfo.ScrollToCaret();
                 txtInfo.Refresh();
-                b = 0;
+                cMessaggio = 0;
             }
 
-            if (b2 == 240)
+            if (cTentativi == 240)
             {
-                flag2 = false;
+                bRiconnessa = false;
                 break;
             }
 
             Thread.Sleep(1000);
         }
 
-        if (!flag2)
+        if (!bRiconnessa)
         {
             progressBar4.Visible = false;
             txtInfo.Visible = false;
@@ -496,8 +497,8 @@ public partial class Living_Alien : Form
         txtInfo.Refresh();
         // Language strings are sent first after the restart; if they fail, the reset and image
         // files are skipped.
-        flag4 = InviaFileStringhe();
-        if (!flag4)
+        bRetOk = InviaFileStringhe();
+        if (!bRetOk)
         {
             lblModello.Hide();
             comboBox1.Hide();
@@ -508,24 +509,24 @@ public partial class Living_Alien : Form
 
         // USBCOM_RESET_ALIEN with an empty 512-byte buffer. Its result is not checked, and the
         // 7-second sleep gives the keypad time before the next commands.
-        InviaFile(USBCOM_RESET_ALIEN, array, progressBar1, display_bar: false);
+        InviaFile(USBCOM_RESET_ALIEN, PacketReset, progressBar1, display_bar: false);
         Thread.Sleep(7000);
-        flag = true;
-        // The memory command runs for manual runs (9999) and for any num below 200. When num is
-        // 200 or another value of 200 or more it is skipped and flag stays true. Its result and
-        // the image sends together decide the final message.
-        if (num == 9999)
+        bMemoriaOk = true;
+        // The memory command runs for manual runs (9999) and for any vers below 200. When vers is
+        // 200 or another value of 200 or more it is skipped and bMemoriaOk stays true. Its result
+        // and the image sends together decide the final message.
+        if (vers == 9999)
         {
-            flag = Write_d_Alien_CMD(USBCOM_WRITE_RESET_SVMEMO, 1, 0, ref s, ref data_buffer2);
+            bMemoriaOk = Write_d_Alien_CMD(USBCOM_WRITE_RESET_SVMEMO, 1, 0, ref sRet, ref bRet);
         }
-        else if (num < 200)
+        else if (vers < 200)
         {
-            flag = Write_d_Alien_CMD(USBCOM_WRITE_RESET_SVMEMO, 1, 0, ref s, ref data_buffer2);
+            bMemoriaOk = Write_d_Alien_CMD(USBCOM_WRITE_RESET_SVMEMO, 1, 0, ref sRet, ref bRet);
         }
 
-        flag4 = InviaNuoviFile();
+        bRetOk = InviaNuoviFile();
         txtInfo.Visible = false;
-        if (!flag4 || !flag)
+        if (!bRetOk || !bMemoriaOk)
         {
             MessageBox.Show(sMsgNuoviFilesNOTOK);
         }
@@ -782,23 +783,23 @@ public partial class Living_Alien : Form
     /// Converts the keypad to the brand in comboBox2. It detects the current brand and model, sends
     /// the target brand's updater and firmware, waits for the restart, and sends the target's
     /// strings and image files. USB_XOR follows the keypad's current brand while sending and the
-    /// target brand while polling after the restart. It is restored from USB_XOR_AUX2 on every
+    /// target brand while polling after the restart. It is restored from USB_XOR_BAK on every
     /// exit.
     /// </summary>
     private void button1_Click(object sender, EventArgs e)
     {
-        byte data_buffer;
+        byte brand;
         int key_type;
-        int num = 0;
-        bool flag = false;
-        bool flag2 = false;
-        byte USB_XOR_AUX2;
+        int vers = 0;
+        bool bRiconnessa = false;
+        bool bRetOk = false;
+        byte USB_XOR_BAK;
         byte[]? is_fw_S_imag = null;
         byte[]? is_fw_G_imag = null;
         byte[]? is_updater_S_imag = null;
         byte[]? is_updater_G_imag = null;
         txtInfo.Visible = true;
-        byte[] filebuffer;
+        byte[] PacketKnock;
         Class_fw_S_encrypt class_fw_S_encrypt = new Class_fw_S_encrypt();
         Class_fw_G_encrypt class_fw_G_encrypt = new Class_fw_G_encrypt();
         Class_updater_S_encrypt class_updater_S_encrypt = new Class_updater_S_encrypt();
@@ -825,14 +826,14 @@ public partial class Living_Alien : Form
         Class_fw_G_encrypt_SIM class_fw_G_encrypt_SIM = new Class_fw_G_encrypt_SIM();
         Class_updater_S_encrypt_SIM class_updater_S_encrypt_SIM = new Class_updater_S_encrypt_SIM();
         Class_updater_G_encrypt_SIM class_updater_G_encrypt_SIM = new Class_updater_G_encrypt_SIM();
-        USB_XOR_AUX2 = USB_XOR;
+        USB_XOR_BAK = USB_XOR;
         key_type = 255;
-        data_buffer = byte.MaxValue;
-        num = 0;
-        flag2 = Read_Alien_brand(ref data_buffer, ref key_type, ref num);
+        brand = BRAND_VOID;
+        vers = 0;
+        bRetOk = Read_Alien_brand(ref brand, ref key_type, ref vers);
         // Refuses a failed read, an unknown brand (255) or a model number above 1; USB_XOR has not
         // been changed yet at this point.
-        if (!flag2 || data_buffer == byte.MaxValue || key_type > 1)
+        if (!bRetOk || brand == BRAND_VOID || key_type > 1)
         {
             MessageBox.Show(sMsgErroreConversioneTastiera);
         }
@@ -891,14 +892,14 @@ public partial class Living_Alien : Form
                     MessageBox.Show(sMsgErroreConversioneTastiera);
                     // Restores the saved value before the early return, matching the restore at
                     // the end of the method.
-                    USB_XOR = USB_XOR_AUX2;
+                    USB_XOR = USB_XOR_BAK;
                     return;
             }
 
             // USB_XOR follows the brand the keypad reports for the updater and firmware sends. A
             // brand above 6 matches no case and keeps the current value. Example: a keypad
             // reporting brand 5 gets 165.
-            switch (data_buffer)
+            switch (brand)
             {
                 case 0:
                     USB_XOR = 0;
@@ -932,24 +933,24 @@ public partial class Living_Alien : Form
             switch (key_type)
             {
                 case 0:
-                    flag2 = InviaFile(USBCOM_WRITE_BOOTLOADER, is_updater_S_imag, progressBar1, display_bar: true);
-                    if (flag2)
+                    bRetOk = InviaFile(USBCOM_WRITE_BOOTLOADER, is_updater_S_imag, progressBar1, display_bar: true);
+                    if (bRetOk)
                     {
-                        flag2 = InviaFile(USBCOM_WRITE_NEW_FIRMWARE, is_fw_S_imag, progressBar4, display_bar: true);
+                        bRetOk = InviaFile(USBCOM_WRITE_NEW_FIRMWARE, is_fw_S_imag, progressBar4, display_bar: true);
                     }
 
                     break;
                 case 1:
-                    flag2 = InviaFile(USBCOM_WRITE_BOOTLOADER, is_updater_G_imag, progressBar1, display_bar: true);
-                    if (flag2)
+                    bRetOk = InviaFile(USBCOM_WRITE_BOOTLOADER, is_updater_G_imag, progressBar1, display_bar: true);
+                    if (bRetOk)
                     {
-                        flag2 = InviaFile(USBCOM_WRITE_NEW_FIRMWARE, is_fw_G_imag, progressBar4, display_bar: true);
+                        bRetOk = InviaFile(USBCOM_WRITE_NEW_FIRMWARE, is_fw_G_imag, progressBar4, display_bar: true);
                     }
 
                     break;
             }
 
-            if (!flag2)
+            if (!bRetOk)
             {
                 txtInfo.Text = "";
                 progressBar1.Visible = false;
@@ -961,12 +962,12 @@ public partial class Living_Alien : Form
                 txtInfo.Select(txtInfo.Text.Length, 0);
                 txtInfo.ScrollToCaret();
                 txtInfo.Refresh();
-                filebuffer = new byte[pktLen];
+                PacketKnock = new byte[pktLen];
                 // Shorter pause than the update handler's 20 seconds before the first probe.
                 Thread.Sleep(7000);
-                byte b = 0;
-                byte b2 = 0;
-                flag = true;
+                byte cMessaggio = 0;
+                byte cTentativi = 0;
+                bRiconnessa = true;
                 // Switches USB_XOR to the target brand before polling, since the keypad answering
                 // after the restart runs the target's firmware. The table matches the one above:
                 // for example, a conversion from brand 1 to brand 6 sends with 90 and polls with
@@ -998,34 +999,34 @@ public partial class Living_Alien : Form
 
                 // Same retry loop as the update handler: a dot per miss, the waiting message every
                 // 10 misses, and a stop after 240 misses.
-                while (!InviaFile(USBCOM_KNOCK_KNOCK, filebuffer, progressBar4, display_bar: false))
+                while (!InviaFile(USBCOM_KNOCK_KNOCK, PacketKnock, progressBar4, display_bar: false))
                 {
                     Application.DoEvents();
                     txtInfo.Text = txtInfo.Text + "." + Environment.NewLine;
                     txtInfo.Select(txtInfo.Text.Length, 0);
                     txtInfo.ScrollToCaret();
                     txtInfo.Refresh();
-                    b++;
-                    b2++;
-                    if (b == 10)
+                    cMessaggio++;
+                    cTentativi++;
+                    if (cMessaggio == 10)
                     {
                         txtInfo.Text = txtInfo.Text + sMsgAttesaRisposta + Environment.NewLine;
                         txtInfo.Select(txtInfo.Text.Length, 0);
                         txtInfo.ScrollToCaret();
                         txtInfo.Refresh();
-                        b = 0;
+                        cMessaggio = 0;
                     }
 
-                    if (b2 == 240)
+                    if (cTentativi == 240)
                     {
-                        flag = false;
+                        bRiconnessa = false;
                         break;
                     }
 
                     Thread.Sleep(1000);
                 }
 
-                if (!flag)
+                if (!bRiconnessa)
                 {
                     progressBar4.Visible = false;
                     txtInfo.Visible = false;
@@ -1041,8 +1042,8 @@ public partial class Living_Alien : Form
                     // brand's strings file. The change stays, so later update clicks use the
                     // target brand as well.
                     comboBox5.SelectedIndex = comboBox2.SelectedIndex;
-                    flag2 = InviaFileStringhe();
-                    if (!flag2)
+                    bRetOk = InviaFileStringhe();
+                    if (!bRetOk)
                     {
                         MessageBox.Show(sMsgFileStringheNOTOK);
                     }
@@ -1050,9 +1051,9 @@ public partial class Living_Alien : Form
                     {
                         // No reset command or memory command is sent in a conversion; only the ten
                         // image files follow the strings.
-                        flag2 = InviaNuoviFile();
+                        bRetOk = InviaNuoviFile();
                         txtInfo.Visible = false;
-                        if (!flag2)
+                        if (!bRetOk)
                         {
                             MessageBox.Show(sMsgNuoviFilesNOTOK);
                         }
@@ -1066,6 +1067,6 @@ public partial class Living_Alien : Form
         }
 
         // Puts back the USB_XOR value saved at the start, whichever way the conversion ended.
-        USB_XOR = USB_XOR_AUX2;
+        USB_XOR = USB_XOR_BAK;
     }
 }
