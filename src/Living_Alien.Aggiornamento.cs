@@ -72,7 +72,7 @@ public partial class Living_Alien : Form
     /// </summary>
     private void btnAggiornaFirmware_Click(object sender, EventArgs e)
     {
-        string? sRet = "";
+        string sRet = "";
         string header_com = "";
         byte brand = 0;
         byte[] bRet = null;
@@ -207,10 +207,10 @@ public partial class Living_Alien : Form
         txtInfo.Select(txtInfo.Text.Length, 0);
         txtInfo.ScrollToCaret();
         txtInfo.Refresh();
-        byte[]? is_fw_S_encrypt = null;
-        byte[]? is_fw_G_encrypt = null;
-        byte[]? is_updater_S_encrypt = null;
-        byte[]? is_updater_G_encrypt = null;
+        byte[] is_fw_S_encrypt = null;
+        byte[] is_fw_G_encrypt = null;
+        byte[] is_updater_S_encrypt = null;
+        byte[] is_updater_G_encrypt = null;
         // Each image class is only read for its byte-array field. The branches below pick one
         // updater and one firmware for S and for G, and the send switch then uses one pair.
         Class_fw_S_encrypt class_fw_S_encrypt = new Class_fw_S_encrypt();
@@ -588,7 +588,7 @@ public partial class Living_Alien : Form
     private bool InviaFileStringhe()
     {
         bool result = true;
-        byte[]? data = null;
+        byte[] data = null;
         if (comboBox5.SelectedIndex == 0)
         {
             data = File.ReadAllBytes("stringhe_alien.bin");
@@ -794,10 +794,10 @@ public partial class Living_Alien : Form
         bool bRiconnessa = false;
         bool bRetOk = false;
         byte USB_XOR_BAK;
-        byte[]? is_fw_S_imag = null;
-        byte[]? is_fw_G_imag = null;
-        byte[]? is_updater_S_imag = null;
-        byte[]? is_updater_G_imag = null;
+        byte[] is_fw_S_imag = null;
+        byte[] is_fw_G_imag = null;
+        byte[] is_updater_S_imag = null;
+        byte[] is_updater_G_imag = null;
         txtInfo.Visible = true;
         byte[] PacketKnock;
         Class_fw_S_encrypt class_fw_S_encrypt = new Class_fw_S_encrypt();
