@@ -114,7 +114,7 @@ namespace Alien_apps.Tests
 			return typeof(Living_Alien).GetField(nome, Privati).GetValue(Finestra);
 		}
 
-		public T C<T>(string nome) { return (T)Campo(nome); }
+		public T Controllo<T>(string nome) { return (T)Campo(nome); }
 
 		void Alza(string nome, string metodo, EventArgs e)
 		{
@@ -137,8 +137,8 @@ namespace Alien_apps.Tests
 			return e.Handled;
 		}
 
-		public void Scegli(string nome, int indice) { C<ComboBox>(nome).SelectedIndex = indice; }
-		public void Scegli(string nome, string voce) { C<ComboBox>(nome).SelectedItem = voce; }
+		public void Scegli(string nome, int indice) { Controllo<ComboBox>(nome).SelectedIndex = indice; }
+		public void Scegli(string nome, string voce) { Controllo<ComboBox>(nome).SelectedItem = voce; }
 
 		// Refreshes a port list with its button and chooses the keypad.
 		public void Porta(string lista = "cmbPorte")

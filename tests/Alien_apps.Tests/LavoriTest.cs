@@ -22,11 +22,11 @@ namespace Alien_apps.Tests
 			Banco.Su(b =>
 			{
 				Assert.Equal(titolo, b.Finestra.Text);
-				Assert.Equal(firmware, b.C<Button>("btnAggiornaFirmware").Text);
-				Assert.Equal(porta, b.C<Label>("label6").Text);
-				Assert.Equal(porta, b.C<Label>("lblPortaSeriale1").Text);
-				TabControl schede = b.C<TabControl>("tabControl1");
-				Assert.Equal(new[] { b.C<TabPage>("tabPage3") }, schede.TabPages.Cast<TabPage>());
+				Assert.Equal(firmware, b.Controllo<Button>("btnAggiornaFirmware").Text);
+				Assert.Equal(porta, b.Controllo<Label>("label6").Text);
+				Assert.Equal(porta, b.Controllo<Label>("lblPortaSeriale1").Text);
+				TabControl schede = b.Controllo<TabControl>("tabControl1");
+				Assert.Equal(new[] { b.Controllo<TabPage>("tabPage3") }, schede.TabPages.Cast<TabPage>());
 			}, lingua: lingua);
 		}
 
@@ -38,7 +38,7 @@ namespace Alien_apps.Tests
 				b.Tastiera();
 				foreach (var (lista, refresh) in new[] { ("cbPorte", "btnRefreshSerialPort"), ("cbPorte1", "btnRefreshSerialPort1"), ("cmbPorte", "button7") })
 				{
-					ComboBox cmb = b.C<ComboBox>(lista);
+					ComboBox cmb = b.Controllo<ComboBox>(lista);
 					cmb.Items.Clear();
 					b.Click(refresh);
 					Assert.Contains("COM7", cmb.Items.Cast<string>());
@@ -48,10 +48,10 @@ namespace Alien_apps.Tests
 				b.Scegli("cbComandi", 5);
 				b.Click("button3");
 				// The version text "Alien S" in hexadecimal, the view chosen at start.
-				Assert.StartsWith("41 6C 69 65 6E 20 53 ", b.C<TextBox>("txtRes").Text);
+				Assert.StartsWith("41 6C 69 65 6E 20 53 ", b.Controllo<TextBox>("txtRes").Text);
 			}, completa: true);
 		}
-			static readonly int[] NuoviFile = { 93, 94, 95, 96, 97, 98, 99, 100, 101, 102 };
+		static readonly int[] NuoviFile = { 93, 94, 95, 96, 97, 98, 99, 100, 101, 102 };
 
 		[Fact]
 		public void AggiornamentoFirmware_TastieraRiconosciuta_SequenzaCompletaEMessaggioDiSuccesso()
@@ -135,7 +135,7 @@ namespace Alien_apps.Tests
 				Assert.Equal(new[] { 19, 38, 57, 65529, 59, 62, 65529 }, ricevuti.Select(r => r[0]));
 				Assert.All(ricevuti, r => Assert.Equal(137, r[2]));
 				// "ProTouch" in hexadecimal: the read arrived with brand 6's mask.
-				Assert.StartsWith("50 72 6F 54 6F 75 63 68 ", b.C<TextBox>("txtRes").Text);
+				Assert.StartsWith("50 72 6F 54 6F 75 63 68 ", b.Controllo<TextBox>("txtRes").Text);
 			}, completa: true);
 		}
 
@@ -156,19 +156,19 @@ namespace Alien_apps.Tests
 			Banco.Su(b =>
 			{
 				b.Scegli("cmbModello", 1);
-				Assert.True(b.C<Panel>("pnlAlien_G").Visible && !b.C<Panel>("pnlAlien_S").Visible);
+				Assert.True(b.Controllo<Panel>("pnlAlien_G").Visible && !b.Controllo<Panel>("pnlAlien_S").Visible);
 				b.Scegli("cmbModello", 0);
-				Assert.True(b.C<Panel>("pnlAlien_S").Visible && !b.C<Panel>("pnlAlien_G").Visible);
+				Assert.True(b.Controllo<Panel>("pnlAlien_S").Visible && !b.Controllo<Panel>("pnlAlien_G").Visible);
 				b.Scegli("cmbSkin", 1);
 				byte[] predefinita = File.ReadAllBytes(Path.Combine("Skins", "Skin2", "2_b3.jpg"));
 				Assert.Equal(predefinita, b.Finestra.imgSelect3);
 				Assert.Equal(File.ReadAllBytes(Path.Combine("Skins", "Skin2", "2_in.gif")), b.Finestra.imgSelect8_GIF);
 
-				Panel pannello = b.C<Panel>("pnlAlien_S");
+				Panel pannello = b.Controllo<Panel>("pnlAlien_S");
 				b.Click("btnSfondo");
-				Assert.Equal(0, pannello.Controls.GetChildIndex(b.C<PictureBox>("pbSfondo")));
+				Assert.Equal(0, pannello.Controls.GetChildIndex(b.Controllo<PictureBox>("pbSfondo")));
 				b.Click("btnTutto");
-				Assert.Equal(pannello.Controls.Count - 1, pannello.Controls.GetChildIndex(b.C<PictureBox>("pbSfondo")));
+				Assert.Equal(pannello.Controls.Count - 1, pannello.Controls.GetChildIndex(b.Controllo<PictureBox>("pbSfondo")));
 
 				b.Click("btnClear");
 				Assert.Null(b.Finestra.imgSelect3);
@@ -282,18 +282,18 @@ namespace Alien_apps.Tests
 				b.Porta("cbPorte1");
 				b.Scegli("comboBox4", 0);
 				b.Scegli("cbComandi", 9);
-				b.C<TextBox>("txtAddress").Text = "0x10";
-				b.C<TextBox>("txtByteLen").Text = "16";
+				b.Controllo<TextBox>("txtAddress").Text = "0x10";
+				b.Controllo<TextBox>("txtByteLen").Text = "16";
 				b.Click("button3");
 				b.Scegli("cbComandi", 1);
-				b.C<TextBox>("txtAddress").Text = "16";
-				b.C<TextBox>("txtAllineamento").Text = "8";
+				b.Controllo<TextBox>("txtAddress").Text = "16";
+				b.Controllo<TextBox>("txtAllineamento").Text = "8";
 				string riga(string x) { return string.Concat(Enumerable.Repeat(x, 8)); }
 				foreach (var (vista, atteso) in new[] { ("rbEsa", riga("37 ")), ("rbDec", riga("055 ")), ("rbAscii", riga("7")) })
 				{
-					b.C<RadioButton>(vista).Checked = true;
+					b.Controllo<RadioButton>(vista).Checked = true;
 					b.Click("button3");
-					Assert.Equal(atteso + "\n" + atteso, b.C<TextBox>("txtRes").Text.Replace("\r\n", "\n"));
+					Assert.Equal(atteso + "\n" + atteso, b.Controllo<TextBox>("txtRes").Text.Replace("\r\n", "\n"));
 				}
 				Assert.Equal(new[] { 0x8401 }, b.Comandi());
 				Assert.Empty(b.Messaggi);

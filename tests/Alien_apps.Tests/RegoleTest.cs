@@ -62,14 +62,14 @@ namespace Alien_apps.Tests
 				b.Porta();
 				b.Click("btnAggiornaFirmware");
 				Assert.StartsWith("ATTENZIONE! Non è possibile determinare", b.Messaggi.Single());
-				Assert.True(b.C<ComboBox>("comboBox1").Visible && b.C<Label>("lblModello").Visible);
+				Assert.True(b.Controllo<ComboBox>("comboBox1").Visible && b.Controllo<Label>("lblModello").Visible);
 				b.Scegli("comboBox1", 1);
 				b.Click("btnAggiornaFirmware");
 				Assert.Equal(new[] { 65530, 0, 1, 65530, 92, 65529, 0x8404 }.Concat(NuoviFile), b.Comandi());
 				Assert.Equal(1010, b.Dati(0).Length);
 				Assert.Equal(2010, b.Dati(1).Length);
 				Assert.Equal("AGGIORNAMENTO COMPLETATO CON SUCCESSO!", b.Messaggi.Last());
-				Assert.False(b.C<ComboBox>("comboBox1").Visible);
+				Assert.False(b.Controllo<ComboBox>("comboBox1").Visible);
 			});
 		}
 
@@ -146,25 +146,25 @@ namespace Alien_apps.Tests
 				b.Tastiera();
 				b.Porta("cbPorte1");
 				b.Scegli("cbComandi", 1);
-				b.C<TextBox>("txtAllineamento").Text = "";
+				b.Controllo<TextBox>("txtAllineamento").Text = "";
 				b.Click("button3");
-				Assert.Equal("0", b.C<TextBox>("txtAddress").Text);
-				Assert.Equal("0", b.C<TextBox>("txtByteLen").Text);
-				Assert.Equal("0", b.C<TextBox>("txtAllineamento").Text);
-				b.C<TextBox>("txtByteLen").Text = "600";
+				Assert.Equal("0", b.Controllo<TextBox>("txtAddress").Text);
+				Assert.Equal("0", b.Controllo<TextBox>("txtByteLen").Text);
+				Assert.Equal("0", b.Controllo<TextBox>("txtAllineamento").Text);
+				b.Controllo<TextBox>("txtByteLen").Text = "600";
 				b.Click("button3");
-				Assert.Equal("500", b.C<TextBox>("txtByteLen").Text);
-				Assert.Equal(500 * 3, b.C<TextBox>("txtRes").Text.Replace("\r", "").Replace("\n", "").Length);
+				Assert.Equal("500", b.Controllo<TextBox>("txtByteLen").Text);
+				Assert.Equal(500 * 3, b.Controllo<TextBox>("txtRes").Text.Replace("\r", "").Replace("\n", "").Length);
 				// Hex digits in lower case, as the address box's filter lets them in.
-				b.C<TextBox>("txtAddress").Text = "0x1f";
+				b.Controllo<TextBox>("txtAddress").Text = "0x1f";
 				b.Click("button3");
 				Assert.Empty(b.Messaggi);
 				string errore = "Errore di lettura. Verificare i parametri e la porta seriale selezionata.";
 				// A digit that is not hex stops the command with the same message.
-				b.C<TextBox>("txtAddress").Text = "0x1G";
+				b.Controllo<TextBox>("txtAddress").Text = "0x1G";
 				b.Click("button3");
 				Assert.Equal(new[] { errore }, b.Messaggi);
-				b.C<TextBox>("txtAddress").Text = "0";
+				b.Controllo<TextBox>("txtAddress").Text = "0";
 				b.Scegli("comboBox4", 6);
 				b.Click("button3");
 				Assert.Equal(new[] { errore, errore }, b.Messaggi);
